@@ -36,7 +36,7 @@ namespace AutoTransfer
 			try
 			{
 				// If opening fails, stream stays null and no blocks are transferred.
-				stream = AdvancedControlFileDialog.OpenFile();
+				stream = ((SaveFileDialog)AdvancedControlFileDialog).OpenFile();
 			}
 			catch
 			{

@@ -1034,13 +1034,13 @@ namespace AutoTransfer
 		}
 
 		/// <summary>
-		/// A saver still IN_PROGRESS when the form closes is reported to the server as cancelled,
-		/// so the ticket is released.
+		/// A saver still downloading or paused when the form closes is reported to the server as
+		/// cancelled, so the ticket is released.
 		/// </summary>
 		private void SaveForm_Closed(object sender, System.EventArgs e)
 		{
 			// if these have not been set to complete, then set them as Cancelled
-			if(m_saver != null && m_saver.State == FileSaver.SaveState.IN_PROGRESS)
+			if(m_saver != null && (m_saver.State == DownloadStates.DOWNLOADING || m_saver.State == DownloadStates.PAUSED))
 			{
 				AdvancedDownloaderProxy AdvancedDownloaderProxy = new AdvancedDownloaderProxy();
 				AdvancedDownloaderProxy.CancelDownload(m_fileHeader.BririRoID);

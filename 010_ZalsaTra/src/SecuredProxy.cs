@@ -5,6 +5,7 @@ namespace ZalsaTra {
     using System.Web.Services.Protocols;
     using System;
     using System.Xml.Serialization;
+    using Common;
     
     
     /// <summary>
