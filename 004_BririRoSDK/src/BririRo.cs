@@ -623,8 +623,6 @@ namespace BririRoSDK
 			try
 			{
 				//add file entry to DB
-				sFT_HolderFirstName = mypref.FirstName;
-				sFT_HolderLastName = mypref.LastName;
 				myFile = new tblFile(sFCDBPath, myinst.ApplicationInstanceID, mypref.FileStorageDir, AttachmentFile, sF_Mode);
 				
 				//create bririro
