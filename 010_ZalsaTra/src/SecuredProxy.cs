@@ -95,7 +95,7 @@ namespace ZalsaTra {
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer.example/webservices/SendCollectFileHeader", RequestElementName="SendCollectFileHeader", RequestNamespace="https://transfer.example/webservices/", ResponseElementName="SendCollectFileHeaderResponse", ResponseNamespace="https://transfer.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlElementAttribute("SendCollectFileHeaderResult")]
-        public CustomerProfile SendFileHeader(CollectFileHeader fileHeader_) {
+        public CustomerProfile SendFileHeader([System.Xml.Serialization.XmlElementAttribute("SendCollectFileHeader")] CollectFileHeader fileHeader_) {
             object[] results = this.Invoke("SendFileHeader", new object[] {
                         fileHeader_});
             return ((CustomerProfile)(results[0]));
@@ -120,7 +120,7 @@ namespace ZalsaTra {
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer.example/webservices/SendCertifiedFileHeader", RequestElementName="SendCertifiedFileHeader", RequestNamespace="https://transfer.example/webservices/", ResponseElementName="SendCertifiedFileHeaderResponse", ResponseNamespace="https://transfer.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlElementAttribute("SendCertifiedFileHeaderResult")]
         [System.Web.Services.WebMethodAttribute(MessageName="SendFileHeader1")]
-        public CustomerProfile SendFileHeader(CertifiedFileHeader fileHeader_) {
+        public CustomerProfile SendFileHeader([System.Xml.Serialization.XmlElementAttribute("SendCertifiedFileHeader")] CertifiedFileHeader fileHeader_) {
             object[] results = this.Invoke("SendFileHeader1", new object[] {
                         fileHeader_});
             return ((CustomerProfile)(results[0]));
@@ -145,7 +145,7 @@ namespace ZalsaTra {
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer.example/webservices/SendFileHeader", RequestElementName="SendFileHeader", RequestNamespace="https://transfer.example/webservices/", ResponseElementName="SendFileHeaderResponse", ResponseNamespace="https://transfer.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlElementAttribute("SendFileHeaderResult")]
         [System.Web.Services.WebMethodAttribute(MessageName="SendFileHeader2")]
-        public CustomerProfile SendFileHeader(FileHeader fileHeader_) {
+        public CustomerProfile SendFileHeader([System.Xml.Serialization.XmlElementAttribute("SendFileHeader")] FileHeader fileHeader_) {
             object[] results = this.Invoke("SendFileHeader2", new object[] {
                         fileHeader_});
             return ((CustomerProfile)(results[0]));
@@ -205,7 +205,7 @@ namespace ZalsaTra {
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer.example/webservices/SendCachedFileHeader", RequestElementName="SendCachedFileHeader", RequestNamespace="https://transfer.example/webservices/", ResponseElementName="SendCachedFileHeaderResponse", ResponseNamespace="https://transfer.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlElementAttribute("SendCachedFileHeaderResult")]
         [System.Web.Services.WebMethodAttribute(MessageName="SendFileHeader3")]
-        public CustomerProfile SendFileHeader(CachedFileHeader fileHeader_) {
+        public CustomerProfile SendFileHeader([System.Xml.Serialization.XmlElementAttribute("SendCachedFileHeader")] CachedFileHeader fileHeader_) {
             object[] results = this.Invoke("SendFileHeader3", new object[] {
                         fileHeader_});
             return ((CustomerProfile)(results[0]));
@@ -224,7 +224,7 @@ namespace ZalsaTra {
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer.example/webservices/SendCachedCollectFileHeader", RequestElementName="SendCachedCollectFileHeader", RequestNamespace="https://transfer.example/webservices/", ResponseElementName="SendCachedCollectFileHeaderResponse", ResponseNamespace="https://transfer.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlElementAttribute("SendCachedCollectFileHeaderResult")]
         [System.Web.Services.WebMethodAttribute(MessageName="SendFileHeader4")]
-        public CustomerProfile SendFileHeader(CachedCollectFileHeader fileHeader_) {
+        public CustomerProfile SendFileHeader([System.Xml.Serialization.XmlElementAttribute("SendCachedCollectFileHeader")] CachedCollectFileHeader fileHeader_) {
             object[] results = this.Invoke("SendFileHeader4", new object[] {
                         fileHeader_});
             return ((CustomerProfile)(results[0]));
@@ -243,7 +243,7 @@ namespace ZalsaTra {
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://transfer.example/webservices/SendCachedCertifiedFileHeader", RequestElementName="SendCachedCertifiedFileHeader", RequestNamespace="https://transfer.example/webservices/", ResponseElementName="SendCachedCertifiedFileHeaderResponse", ResponseNamespace="https://transfer.example/webservices/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlElementAttribute("SendCachedCertifiedFileHeaderResult")]
         [System.Web.Services.WebMethodAttribute(MessageName="SendFileHeader5")]
-        public CustomerProfile SendFileHeader(CachedCertifiedFileHeader fileHeader_) {
+        public CustomerProfile SendFileHeader([System.Xml.Serialization.XmlElementAttribute("SendCachedCertifiedFileHeader")] CachedCertifiedFileHeader fileHeader_) {
             object[] results = this.Invoke("SendFileHeader5", new object[] {
                         fileHeader_});
             return ((CustomerProfile)(results[0]));

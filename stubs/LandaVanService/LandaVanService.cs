@@ -4,6 +4,8 @@
 // matched without case) in the wire format of the DownloadPage proxy: document/literal, wrapped,
 // namespace http://tempuri.org/. Its answers are computed from the LandaVan folder through
 // FendaLix.AccessDB and Common, and it keeps the ticket's records as the sender's service would.
+// It also answers MilaZo's LicenseWebService.asmx as a licence server that always refuses, and
+// ZalsaTra's CourierService.asmx as a plain stand-in whose answers come from the requests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +24,8 @@ namespace LandaVanService
 	{
 		private const string SOAP = "http://schemas.xmlsoap.org/soap/envelope/";
 		private const string TEMPURI = "http://tempuri.org/";
+		private const string LICENSING = "https://licensing.example/webservices/";
+		private const string TRANSFER = "https://transfer.example/webservices/";
 		private const int MAX_BLOCKSIZE = 64 * 1024;
 
 		private string m_conn;
@@ -29,6 +33,8 @@ namespace LandaVanService
 		private ulong m_issuerID;
 		// The download record of each transfer, by the UniqueID its header handed out.
 		private Dictionary<Guid, int> m_downloads = new Dictionary<Guid, int>();
+		// The issuers that connected to the courier service.
+		private HashSet<long> m_connected = new HashSet<long>();
 		private static Dictionary<string, XmlSerializer> m_serializers = new Dictionary<string, XmlSerializer>();
 
 		private static int Main(string[] args)
@@ -57,16 +63,24 @@ namespace LandaVanService
 
 		private void Answer(HttpListenerContext context)
 		{
-			XElement response;
+			object response;
 			int status = 200;
 			try
 			{
-				if (context.Request.Url.AbsolutePath.ToLower() != "/fc/d/advancedt.asmx")
-					throw new FileNotFoundException("No service at " + context.Request.Url.AbsolutePath);
-				XElement operation = (XElement) XDocument.Load(context.Request.InputStream)
-					.Element(XName.Get("Envelope", SOAP)).Element(XName.Get("Body", SOAP)).FirstNode;
-				Console.WriteLine("{0} {1}", DateTime.Now.ToString("HH:mm:ss"), operation.Name.LocalName);
-				response = AdvancedT(operation);
+				string path = context.Request.Url.AbsolutePath.ToLower();
+				XElement body = XDocument.Load(context.Request.InputStream)
+					.Element(XName.Get("Envelope", SOAP)).Element(XName.Get("Body", SOAP));
+				// Wrapped operations are named by the body's element, bare ones by the SOAP action.
+				string action = (context.Request.Headers["SOAPAction"] ?? "").Trim('"');
+				Console.WriteLine("{0} {1} {2}", DateTime.Now.ToString("HH:mm:ss"), path, action);
+				if (path == "/fc/d/advancedt.asmx")
+					response = AdvancedT((XElement) body.FirstNode);
+				else if (path.EndsWith("/licensewebservice.asmx"))
+					response = LicenseWebService((XElement) body.FirstNode);
+				else if (path.EndsWith("/courierservice.asmx"))
+					response = CourierService(action.Substring(action.LastIndexOf('/') + 1), body);
+				else
+					throw new FileNotFoundException("No service at " + path);
 			}
 			catch (Exception e)
 			{
@@ -78,12 +92,67 @@ namespace LandaVanService
 			XDocument envelope = new XDocument(new XElement(XName.Get("Envelope", SOAP),
 				new XAttribute(XNamespace.Xmlns + "soap", SOAP),
 				new XElement(XName.Get("Body", SOAP), response)));
-			byte[] body = Encoding.UTF8.GetBytes(envelope.ToString(SaveOptions.DisableFormatting));
+			byte[] answer = Encoding.UTF8.GetBytes(envelope.ToString(SaveOptions.DisableFormatting));
 			context.Response.StatusCode = status;
 			context.Response.ContentType = "text/xml; charset=utf-8";
-			context.Response.ContentLength64 = body.Length;
-			context.Response.OutputStream.Write(body, 0, body.Length);
+			context.Response.ContentLength64 = answer.Length;
+			context.Response.OutputStream.Write(answer, 0, answer.Length);
 			context.Response.Close();
+		}
+
+		/// <summary>
+		/// The licence service (wrapped, namespace https://licensing.example/webservices/): a licence
+		/// server, so it refuses every request.
+		/// </summary>
+		private XElement LicenseWebService(XElement operation)
+		{
+			string name = operation.Name.LocalName;
+			XElement response = new XElement(XName.Get(name + "Response", LICENSING));
+			switch (name)
+			{
+				case "FirstTimeConnect":
+					response.Add(Write(name + "Result", MilaZo.IssuerRequestStatus.ISSUER_NOT_FOUND, LICENSING));
+					break;
+				case "RequestDownload":
+					MilaZo.DownloadRequest request = Read<MilaZo.DownloadRequest>(Param(operation, "request_", LICENSING), LICENSING);
+					MilaZo.CustomerProfile refused = new MilaZo.CustomerProfile();
+					refused.IsGoodState = false;
+					refused.ErrorCode = MilaZo.ErrorCodes.NOT_REGISTERED;
+					refused.EmailAddress = request.EmailAddress;
+					refused.Message = "No licence for " + request.EmailAddress + ": this licence server refuses every request.";
+					response.Add(Write(name + "Result", refused, LICENSING));
+					break;
+				default:
+					throw new NotSupportedException("No operation " + name);
+			}
+			return response;
+		}
+
+		/// <summary>
+		/// The courier service (bare, namespace https://transfer.example/webservices/): its answers come
+		/// from the requests it got.
+		/// </summary>
+		private XElement[] CourierService(string name, XElement body)
+		{
+			switch (name)
+			{
+				case "Connect":
+					long issuer = XmlConvert.ToInt64((string) Param(body, "issuerID_", TRANSFER));
+					m_connected.Add(issuer);
+					return new[] { Write("ConnectResult", "Issuer " + issuer + " is connected.", TRANSFER) };
+				case "IsRequested":
+					byte waiting = m_connected.Contains(XmlConvert.ToInt64((string) Param(body, "issuerID_", TRANSFER)))
+						? RequestWaitingStatus.HEATBEAT_SUCCESSFUL : RequestWaitingStatus.NOT_CONNECTED;
+					return new[] { Write("IsRequestedResult", (short) waiting, TRANSFER) };
+				case "GetRequest":
+					ZalsaTra.BririRoIdentity identity = Read<ZalsaTra.BririRoIdentity>(Param(body, "bririRoID_", TRANSFER), TRANSFER);
+					ZalsaTra.GetRequestStatus requested = m_connected.Contains(identity.IssuerID)
+						? ZalsaTra.GetRequestStatus.REQUESTED : ZalsaTra.GetRequestStatus.NOT_CONNECTED;
+					return new[] { Write("GetRequestResult", requested, TRANSFER), Write("bririRoID_", identity, TRANSFER),
+						Write("message_", (string) Param(body, "message_", TRANSFER), TRANSFER) };
+				default:
+					throw new NotSupportedException("No operation " + name);
+			}
 		}
 
 		private XElement AdvancedT(XElement operation)
@@ -269,9 +338,9 @@ namespace LandaVanService
 			return blockSize;
 		}
 
-		private static object Param(XElement operation, string name)
+		private static object Param(XElement operation, string name, string ns = TEMPURI)
 		{
-			XElement element = operation.Element(XName.Get(name, TEMPURI));
+			XElement element = operation.Element(XName.Get(name, ns));
 			if (element == null)
 				return null;
 			switch (name)
@@ -282,36 +351,37 @@ namespace LandaVanService
 					return XmlConvert.ToBoolean(element.Value);
 				case "signature_":
 				case "bririRoID_":
+				case "request_":
 					return element;
 				default:
 					return element.Value;
 			}
 		}
 
-		private static T Read<T>(object element) where T : class
+		private static T Read<T>(object element, string ns = TEMPURI) where T : class
 		{
 			XElement xml = element as XElement;
 			if (xml == null)
 				return null;
 			using (XmlReader reader = xml.CreateReader())
-				return (T) Serializer(typeof(T), xml.Name.LocalName).Deserialize(reader);
+				return (T) Serializer(typeof(T), xml.Name.LocalName, ns).Deserialize(reader);
 		}
 
-		private static XElement Write<T>(string name, T value)
+		private static XElement Write<T>(string name, T value, string ns = TEMPURI)
 		{
 			StringWriter text = new StringWriter();
-			Serializer(typeof(T), name).Serialize(text, value);
+			Serializer(typeof(T), name, ns).Serialize(text, value);
 			return XElement.Parse(text.ToString());
 		}
 
 		// One serializer a type and element name: each new one builds an assembly.
-		private static XmlSerializer Serializer(Type type, string name)
+		private static XmlSerializer Serializer(Type type, string name, string ns)
 		{
 			XmlSerializer serializer;
-			if (!m_serializers.TryGetValue(type.Name + " " + name, out serializer))
+			if (!m_serializers.TryGetValue(type.FullName + " " + name, out serializer))
 			{
-				serializer = new XmlSerializer(type, new XmlRootAttribute(name) { Namespace = TEMPURI });
-				m_serializers[type.Name + " " + name] = serializer;
+				serializer = new XmlSerializer(type, new XmlRootAttribute(name) { Namespace = ns });
+				m_serializers[type.FullName + " " + name] = serializer;
 			}
 			return serializer;
 		}
