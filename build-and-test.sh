@@ -3,6 +3,8 @@
 set -eu
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# System.Messaging over RabbitMQ (a running rabbitmq-server on localhost).
+export MONO_MESSAGING_PROVIDER=Mono.Messaging.RabbitMQ.RabbitMQMessagingProvider,Mono.Messaging.RabbitMQ
 dotnet build FrontEnd.sln -nologo -v:q
 out=$(mktemp)
 set +e
