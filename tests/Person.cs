@@ -108,6 +108,42 @@ namespace FrontEnd.Tests
 			Press(accept, dialogTitle);
 		}
 
+		/// <summary>Picks the folder in the folder dialog that is open and accepts it.</summary>
+		public void ChooseFolder(string path)
+		{
+			Form dialog = null;
+			System.Reflection.FieldInfo owner = typeof(CommonDialog).Assembly.GetType("System.Windows.Forms.CommonDialog+DialogForm")
+				.GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			WaitFor(() => (dialog = Dialog("", f => owner.GetValue(f) is FolderBrowserDialog)) != null);
+			OnWindow(() => ((FolderBrowserDialog) owner.GetValue(dialog)).SelectedPath = path);
+			Press("OK", "");
+		}
+
+		/// <summary>Types the text into the control of that name.</summary>
+		public void Type(string controlName, string text)
+		{
+			OnWindow(() => Find(main, c => c.Name == controlName).Text = text);
+		}
+
+		/// <summary>Checks the check box or radio button of that name.</summary>
+		public void Check(string controlName, bool check = true)
+		{
+			OnWindow(() =>
+			{
+				Control box = Find(main, c => c.Name == controlName);
+				if (box is CheckBox)
+					((CheckBox) box).Checked = check;
+				else
+					((RadioButton) box).Checked = check;
+				return box;
+			});
+		}
+
+		public T Read<T>(string controlName, Func<Control, T> read)
+		{
+			return OnWindow(() => read(Find(main, c => c.Name == controlName)));
+		}
+
 		public string Text(string controlName)
 		{
 			return OnWindow(() => Find(main, c => c.Name == controlName).Text);

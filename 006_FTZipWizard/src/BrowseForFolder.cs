@@ -25,7 +25,16 @@ namespace FTZipWizard
             // My Computer with the domain restriction.
             bDialog.StartLocation = System.Windows.Forms.Design.FolderNameEditor.FolderBrowserFolder.MyComputer; 
             bDialog.Style = System.Windows.Forms.Design.FolderNameEditor.FolderBrowserStyles.RestrictToDomain; 
-            bDialog.ShowDialog(); 
+            try
+            {
+                bDialog.ShowDialog(); 
+            }
+            catch (System.NotImplementedException)
+            {   // Mono has no FolderBrowser: its FolderBrowserDialog asks instead
+                FolderBrowserDialog fbDialog = new FolderBrowserDialog();
+                fbDialog.Description = sTitle;
+                return(fbDialog.ShowDialog() == DialogResult.OK ? fbDialog.SelectedPath : "");
+            }
             // The dialog result is not checked, so the returned path is whatever DirectoryPath
             // holds after the dialog closes.
             return(bDialog.DirectoryPath); 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Xml.Serialization;
 using Xceed.Zip;
-using AppScripts;
 
 namespace FTZipWizard
 {

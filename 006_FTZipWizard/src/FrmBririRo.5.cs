@@ -3,10 +3,7 @@ namespace FTZipWizard {
 	using System.Drawing;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	using WizBankDb;
 	using Xceed.Zip;
-	using Xceed.FileSystem;
-	using Xceed.Zip.Streams;
 
 	public partial class FrmBririRo : System.Windows.Forms.Form {
 		/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using AccessDB;
+using FendaLix.AccessDB;
 using System.Data;
 using Xceed.Zip;
 using System.Security;
@@ -12,6 +12,164 @@ namespace FTZipWizard
 {
 	public partial class FrmBririRo : System.Windows.Forms.Form
 	{
+		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Button CMDDirectorySelect;
+		private System.Windows.Forms.Button RemoveFileButtom;
+		private System.Windows.Forms.ListView lvOpen;
+		private System.Windows.Forms.ColumnHeader colhFileName;
+		private System.Windows.Forms.ColumnHeader colhDirectory;
+		private System.Windows.Forms.ColumnHeader colhSize;
+		private System.Windows.Forms.Button button7;
+		private System.Windows.Forms.Label lbl1b;
+		private System.Windows.Forms.Button cmdFile;
+		private System.Windows.Forms.Label lbl1a;
+		private System.Windows.Forms.Label lbl1Title;
+		private System.Windows.Forms.Panel panel0;
+		private System.Windows.Forms.Button button6;
+		private System.Windows.Forms.Label lbl0b;
+		private System.Windows.Forms.Label lbl0a;
+		private System.Windows.Forms.Label lbl0Title;
+		private System.Windows.Forms.Label lbl0c;
+		private System.Windows.Forms.Panel panel4;
+		private System.Windows.Forms.Button button10;
+		private System.Windows.Forms.CheckBox chkPasswordMask;
+		private System.Windows.Forms.Label lbl4b;
+		private System.Windows.Forms.Label lbl4c;
+		private System.Windows.Forms.Label lbl4a;
+		private System.Windows.Forms.TextBox txtPassword;
+		private System.Windows.Forms.Label lbl4Title;
+		private System.Windows.Forms.Panel panel2;
+		private System.Windows.Forms.Button button8;
+		private System.Windows.Forms.Label lbl2b;
+		private System.Windows.Forms.Label lbl2c;
+		private System.Windows.Forms.Label lbl2a;
+		private System.Windows.Forms.Label lbl2Title;
+		private System.Windows.Forms.TextBox txtDescription;
+		private System.Windows.Forms.Panel panButtons;
+		private System.Windows.Forms.Button cmdHelp;
+		private System.Windows.Forms.Button cmdPrev;
+		private System.Windows.Forms.Button cmdNext;
+		private System.Windows.Forms.Button cmdEnter;
+		private System.Windows.Forms.Panel panel5;
+		private System.Windows.Forms.Button button11;
+		private System.Windows.Forms.Label lbl5b;
+		private System.Windows.Forms.Label lbl5a;
+		private System.Windows.Forms.NumericUpDown nudMaxDownloads;
+		private System.Windows.Forms.Label lbl5c;
+		private System.Windows.Forms.Label lbl5Title;
+		private System.Windows.Forms.Panel panel9;
+		private System.Windows.Forms.Button button2;
+		private System.Windows.Forms.Label lbl9d;
+		private System.Windows.Forms.Label lbl9c;
+		private System.Windows.Forms.TextBox txtLastName;
+		private System.Windows.Forms.TextBox txtFirstName;
+		private System.Windows.Forms.Label lbl9b;
+		private System.Windows.Forms.Label lbl9a;
+		private System.Windows.Forms.Label lbl9Title;
+		private System.Windows.Forms.Panel panel3;
+		private System.Windows.Forms.Button button9;
+		private System.Windows.Forms.Label lbl3b;
+		private System.Windows.Forms.Label lbl3a;
+		private System.Windows.Forms.RadioButton rbAdvanced;
+		private System.Windows.Forms.RadioButton rbDefault;
+		private System.Windows.Forms.Label lbl3Title;
+		private System.Windows.Forms.Panel panel11;
+		private System.Windows.Forms.Button button4;
+		private System.Windows.Forms.Label lbl11f;
+		private System.Windows.Forms.Label lbl11e;
+		private System.Windows.Forms.Button cmdSend;
+		private System.Windows.Forms.PictureBox pbFCIcon;
+		private System.Windows.Forms.Label lblHotmailWarning;
+		private System.Windows.Forms.Label lbl11b;
+		private System.Windows.Forms.Label lbl11a;
+		private System.Windows.Forms.Label lbl11Title;
+		private System.Windows.Forms.Label lbl11c;
+		private System.Windows.Forms.Label lbl11d;
+		private System.Windows.Forms.PictureBox pbDnDTicket;
+		private System.Windows.Forms.Panel panel10;
+		private System.Windows.Forms.Button button3;
+		private System.Windows.Forms.ProgressBar pbarWait;
+		private System.Windows.Forms.Label lbl10a;
+		private System.Windows.Forms.Label lbl10Title;
+		private System.Windows.Forms.Panel panel7;
+		private System.Windows.Forms.CheckBox checkBoxNeverExpires;
+		private System.Windows.Forms.Button button13;
+		private System.Windows.Forms.Label lbl7c;
+		private System.Windows.Forms.Label lbl7b;
+		private System.Windows.Forms.Label lbl7a;
+		private System.Windows.Forms.Label lbl7e;
+		private System.Windows.Forms.Label lbl7d;
+		private System.Windows.Forms.DateTimePicker dtpExpDate;
+		private System.Windows.Forms.DateTimePicker dtpExpTime;
+		private System.Windows.Forms.Label lbl7Title;
+		private System.Windows.Forms.Panel panel100;
+		private System.Windows.Forms.Button button5;
+		private System.Windows.Forms.Label lbl100b;
+		private System.Windows.Forms.Label lblErrorText;
+		private System.Windows.Forms.Label lbl100a;
+		private System.Windows.Forms.Label lbl100Title;
+		private System.Windows.Forms.ToolTip toolTip1;
+		private System.Windows.Forms.Panel panel8;
+		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.RadioButton rbReceiverPay;
+		private System.Windows.Forms.RadioButton rbReceiverSig;
+		private System.Windows.Forms.RadioButton rbNone;
+		private System.Windows.Forms.Label lbl8c;
+		private System.Windows.Forms.Label lbl8a;
+		private System.Windows.Forms.Label lbl8Title;
+		private System.ComponentModel.IContainer components;
+
+		private const string THISAPP = "FTZipWizard";
+		private const string FCDBNAME = "CFC.mdb";
+		private string m_strconn;			// connection string of the LandaVan installation's CFC.mdb
+		private tblApplInstance m_inst;		// this run's application instance
+		private tblUserPref m_pref;			// the user's preferences, read at load and saved at closing
+		private int m_step = -1;			// the step shown: the number of its panel
+		private string m_link = "";			// the download link of the ticket made
+
+		public FrmBririRo(string landaVanDir)
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+
+			m_strconn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.IO.Path.Combine(landaVanDir, FCDBNAME);
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		/// <summary>
+		/// The main entry point: FTZipWizard.exe &lt;LandaVan installation directory&gt;. One instance
+		/// runs at a time; a second start ends at once.
+		/// </summary>
+		[STAThread]
+		static void Main(string[] args) 
+		{
+			AppInstance appInstance = new AppInstance(System.Diagnostics.Process.GetCurrentProcess().ProcessName);
+			if (appInstance.InstanceExist() != null)
+				return;
+			if (args.Length < 1)
+			{
+				MessageBox.Show("Usage: FTZipWizard.exe <LandaVan installation directory>", THISAPP);
+				return;
+			}
+			Application.Run(new FrmBririRo(args[0]));
+		}
+
         /// <summary>
         /// Control properties load from the form's resources; setup continues in
         /// InitializeComponentPart2 through Part5.

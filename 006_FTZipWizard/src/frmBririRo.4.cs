@@ -3,12 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Text;
-using FTZipWizard.BririRoSvc;
-using FTZipWizard.BririRoSvc42;
-using FTZipWizard.BririRoSvc42.Security;
-using FTZipWizard.BririRoSvc50;
 using Xceed.Zip;
-using Xceed.FileSystem;
 
 
 namespace FTZipWizard
