@@ -174,6 +174,30 @@ namespace FrontEnd.Tests
 		}
 
 		[Fact]
+		public void StartTakesThePasswordTypedIntoTheWindow()
+		{
+			using (LandaVanServiceHost host = new LandaVanServiceHost())
+			{
+				string link;
+				int id = host.Ticket("locked.bin", 3000, out link, "pw123", "5", "false", "12/31/2030 10:00:00", "none", "A", "B");
+				string saved = Path.Combine(host.Folder.Dir, "locked.bin");
+
+				Person.Use(() => new SaveForm(host.Url + "?" + link, Header(host, link), false), person =>
+				{
+					// The form starts at once, with no password yet: refused.
+					person.Press("OK", "Unable to download");
+					person.Type("passwordTextBox", "pw123");
+					person.Press("Start");
+					person.ChooseFile("Save", saved, "Save");
+					person.WaitFor(() => person.Text("statusLabel") == "Download Completed");
+					person.Press("Close");
+				});
+				Assert.Equal(host.Original(id), File.ReadAllBytes(saved));
+				Assert.Equal(1, host.Folder.Ticket(id).InvalidPwdCount);
+			}
+		}
+
+		[Fact]
 		public void TheLinkCarriesTheTicketAndTheReceiver()
 		{
 			using (LandaVanServiceHost host = new LandaVanServiceHost())

@@ -609,6 +609,8 @@ namespace AutoTransfer
 				DownloadPage.FileHeader fileHeader = null;
 				long startBlock = 1;
 				string password = m_FTPassword; 
+				if(!bAutoSave)
+					password = passwordTextBox.Text;
 				string[] ticketParameters = m_ticketURL.Split('?');
 				
 				DownloadPage.ReceiverSignature signature = new DownloadPage.ReceiverSignature();
