@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 
 namespace FrontEnd.Tests
 {
@@ -33,19 +32,7 @@ namespace FrontEnd.Tests
 			process = Process.Start(info);
 			process.OutputDataReceived += (s, e) => { };
 			process.BeginOutputReadLine();
-			for (int i = 0; i < 100; i++)
-			{
-				try
-				{
-					new TcpClient("127.0.0.1", port).Close();
-					return;
-				}
-				catch (SocketException)
-				{
-					Thread.Sleep(100);
-				}
-			}
-			throw new InvalidOperationException("The LandaVan service did not start.");
+			SmtpServer.WaitForPort(port, "The LandaVan service");
 		}
 
 		/// <summary>A ticket made by MakeFT on a new file of the given size: its ID and link.</summary>

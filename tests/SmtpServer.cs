@@ -23,11 +23,17 @@ namespace FrontEnd.Tests
 			process = Process.Start(info);
 			process.OutputDataReceived += (s, e) => { lock (printed) printed.AppendLine(e.Data); };
 			process.BeginOutputReadLine();
+			WaitForPort(25, "The SMTP server");
+		}
+
+		/// <summary>Waits until a server listens on the loopback port.</summary>
+		public static void WaitForPort(int port, string server)
+		{
 			for (int i = 0; i < 100; i++)
 			{
 				try
 				{
-					new TcpClient("127.0.0.1", 25).Close();
+					new TcpClient("127.0.0.1", port).Close();
 					return;
 				}
 				catch (SocketException)
@@ -35,7 +41,7 @@ namespace FrontEnd.Tests
 					Thread.Sleep(100);
 				}
 			}
-			throw new InvalidOperationException("The SMTP server did not start.");
+			throw new InvalidOperationException(server + " did not start.");
 		}
 
 		/// <summary>What the server printed once it holds the given number of mails.</summary>

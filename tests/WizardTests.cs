@@ -33,6 +33,18 @@ namespace FrontEnd.Tests
 			person.WaitFor(() => person.Read("panel2", c => c.Visible));
 		}
 
+		/// <summary>The files picked and the description given, the default path makes the ticket: its link.</summary>
+		private static string DefaultTicket(Person person, LandaVanFolder lv, string description, out string folder)
+		{
+			PickFiles(person, lv, out folder);
+			person.Type("txtDescription", description);
+			person.Press(NEXT);
+			person.Check("rbDefault");
+			person.Press(NEXT);
+			person.WaitFor(() => person.Read("panel11", c => c.Visible));
+			return person.Text("lbl11b");
+		}
+
 		private static tblBririRo Ticket(LandaVanFolder lv, string link)
 		{
 			return lv.Ticket((int) new BririRoKey(link.Substring(link.IndexOf("ft=") + 3)).ftid);
@@ -46,13 +58,7 @@ namespace FrontEnd.Tests
 				string link = null, folder = null;
 				Person.Use(() => new FrmBririRo(lv.Dir), person =>
 				{
-					PickFiles(person, lv, out folder);
-					person.Type("txtDescription", "Three things");
-					person.Press(NEXT);
-					person.Check("rbDefault");
-					person.Press(NEXT);
-					person.WaitFor(() => person.Read("panel11", c => c.Visible));
-					link = person.Text("lbl11b");
+					link = DefaultTicket(person, lv, "Three things", out folder);
 					person.Press("Close");
 				});
 				tblBririRo ticket = Ticket(lv, link);
@@ -126,13 +132,7 @@ namespace FrontEnd.Tests
 				Environment.SetEnvironmentVariable("PATH", Path.Combine(LandaVanFolder.Root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
 				Person.Use(() => new FrmBririRo(lv.Dir), person =>
 				{
-					PickFiles(person, lv, out folder);
-					person.Type("txtDescription", "Mailed");
-					person.Press(NEXT);
-					person.Check("rbDefault");
-					person.Press(NEXT);
-					person.WaitFor(() => person.Read("panel11", c => c.Visible));
-					link = person.Text("lbl11b");
+					link = DefaultTicket(person, lv, "Mailed", out folder);
 					person.Press("Send");
 					person.WaitFor(() => new FileInfo(log).Length > 0);
 					person.Press("Close");

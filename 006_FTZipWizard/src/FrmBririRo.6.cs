@@ -279,21 +279,26 @@ namespace FTZipWizard
 			nudMaxDownloads.Value = Math.Min(typed, nudMaxDownloads.Maximum);
 		}
 
+		private void ShowExpiry()
+		{
+			lbl7d.Text = checkBoxNeverExpires.Checked ? "The ticket never expires." : "The ticket expires on " + Expiry().ToString("f") + ".";
+		}
+
 		private void dtpExpDate_ValueChanged(object sender, System.EventArgs e)
 		{
-			lbl7d.Text = "The ticket expires on " + Expiry().ToString("f") + ".";
+			ShowExpiry();
 		}
 
 		private void dtpExpTime_ValueChanged(object sender, System.EventArgs e)
 		{
-			lbl7d.Text = "The ticket expires on " + Expiry().ToString("f") + ".";
+			ShowExpiry();
 		}
 
 		private void checkBoxNeverExpires_CheckedChanged(object sender, System.EventArgs e)
 		{
 			dtpExpDate.Enabled = !checkBoxNeverExpires.Checked;
 			dtpExpTime.Enabled = !checkBoxNeverExpires.Checked;
-			lbl7d.Text = checkBoxNeverExpires.Checked ? "The ticket never expires." : "The ticket expires on " + Expiry().ToString("f") + ".";
+			ShowExpiry();
 		}
 
 		private void tbFirstName_Validating(object sender, System.ComponentModel.CancelEventArgs e)

@@ -234,7 +234,8 @@ namespace LandaVanService
 
 			header.Name = new tblFile(m_conn, m_instID, ticket.File_ID).NameExt;
 			header.Size = file.Length;
-			header.NumberOfBlocks = Math.Max(1, (file.Length + BlockSize(file.Length) - 1) / BlockSize(file.Length));
+			long blockSize = BlockSize(file.Length);
+			header.NumberOfBlocks = Math.Max(1, (file.Length + blockSize - 1) / blockSize);
 			header.Description = ticket.Description;
 			header.Signature = (ticket.FirstName + " " + ticket.LastName).Trim();
 			header.ExpirationDate = ticket.ExpiryDateTime;
