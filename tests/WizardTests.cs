@@ -143,6 +143,33 @@ namespace FrontEnd.Tests
 		}
 
 		[Fact]
+		public void ASecondStartEndsAtOnceWhileTheFirstRuns()
+		{
+			using (LandaVanFolder lv = new LandaVanFolder())
+			{
+				string exe = Path.Combine(LandaVanFolder.Root, "bin", "FTZipWizard.exe");
+				string args = "\"" + exe + "\" \"" + lv.Dir + "\"";
+				using (System.Diagnostics.Process first = System.Diagnostics.Process.Start("mono", args))
+				{
+					System.Diagnostics.Process second = null;
+					try
+					{
+						Assert.False(first.WaitForExit(3000));	// the first runs its window
+						second = System.Diagnostics.Process.Start("mono", args);
+						Assert.True(second.WaitForExit(15000));
+						Assert.False(first.HasExited);
+					}
+					finally
+					{
+						foreach (System.Diagnostics.Process wizard in new[] { first, second })
+							if (wizard != null && !wizard.HasExited)
+								wizard.Kill();
+					}
+				}
+			}
+		}
+
+		[Fact]
 		public void TheStepsRefuseWhatTicketsDoNotTake()
 		{
 			using (LandaVanFolder lv = new LandaVanFolder())

@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Diagnostics; 
+using System.IO;
 
 namespace FTZipWizard
 {   
@@ -16,7 +18,7 @@ namespace FTZipWizard
 	    {
             // The list includes this process when its name matches, which is why a count of one
             // means no other copy.
-            Process[] allProcesses = Process.GetProcessesByName(m_stProcName); 
+            Process[] allProcesses = GetProcessesByName(m_stProcName); 
                 // we assume that at least one instance will always be running
             if(allProcesses.Length == 1)
                 return(null);       // only one instance, which is us
@@ -29,6 +31,36 @@ namespace FTZipWizard
             // Reached when no entry differs from the current process id.
             return(null);
         } // InstanceExist() function
+
+            // Mono names the process of another managed program after the runtime (mono-sgen), so
+            // there the processes whose command line starts <ProcName>.exe are added to the named ones
+        static Process[] GetProcessesByName(string ProcName)
+	    {
+            Process[] namedProcesses = Process.GetProcessesByName(ProcName);
+            if(System.Type.GetType("Mono.Runtime") == null)
+                return(namedProcesses);
+            ArrayList found = new ArrayList(namedProcesses);
+            foreach(Process proc in Process.GetProcesses())
+            {
+                string[] args;
+                try
+                {
+                    if(proc.ProcessName == ProcName)
+                        continue;   // already named
+                    args = File.ReadAllText("/proc/" + proc.Id + "/cmdline").Split('\0');
+                }
+                catch(System.Exception)
+                {
+                    continue;       // gone, or not ours to read
+                }
+                int i = 1;          // the runtime's options come before the program it runs
+                while(i < args.Length && args[i].StartsWith("-"))
+                    ++i;
+                if(i < args.Length && args[i].EndsWith(".exe") && Path.GetFileNameWithoutExtension(args[i]) == ProcName)
+                    found.Add(proc);
+            }
+            return((Process[])found.ToArray(typeof(Process)));
+        } // GetProcessesByName() function
         
     } // AppInstance class
 } // FTZipWizard namespace
