@@ -7,12 +7,15 @@ export MONO_IOMAP=all
 export MONO_MESSAGING_PROVIDER=Mono.Messaging.RabbitMQ.RabbitMQMessagingProvider,Mono.Messaging.RabbitMQ
 dotnet build FrontEnd.sln -nologo -v:q
 out=$(mktemp)
+# Mono's file dialogs remember the last folder in ~/.mono, and fail when it is gone: the tests
+# start from a home of their own.
+home=$(mktemp -d)
 set +e
-xvfb-run -a mono tests/bin/runner/xunit.console.exe tests/bin/FrontEnd.Tests.dll -parallel none 2>&1 | tee "$out"
+HOME=$home xvfb-run -a mono tests/bin/runner/xunit.console.exe tests/bin/FrontEnd.Tests.dll -parallel none 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
 # A plain closing line: N passed, N failed.
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' "$out" |
 	awk '{ t+=$1; e+=$2; f+=$3; s+=$4 } END { printf "tests: %d passed, %d failed, %d skipped\n", t-e-f-s, f+e, s }'
-rm -f "$out"
+rm -rf "$out" "$home"
 exit $rc

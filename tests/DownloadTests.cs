@@ -9,9 +9,9 @@ namespace FrontEnd.Tests
 {
 	public class StartAutoTransferTests
 	{
-		private static string NewFolder()
+		private static string NewFolder(LandaVanServiceHost host)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			string dir = Path.Combine(host.Folder.Dir, "downloads");
 			Directory.CreateDirectory(dir);
 			return dir;
 		}
@@ -28,7 +28,7 @@ namespace FrontEnd.Tests
 			{
 				string link;
 				int id = host.Ticket("data.bin", 300000, out link);
-				string dest = NewFolder();
+				string dest = NewFolder(host);
 				Assert.Equal(0, Start("-c", link, dest));
 				Assert.Equal(host.Original(id), File.ReadAllBytes(Path.Combine(dest, "data.bin")));
 				tblBririRo ticket = host.Folder.Ticket(id);
@@ -44,7 +44,7 @@ namespace FrontEnd.Tests
 			{
 				string link;
 				int id = host.Ticket("locked.bin", 5000, out link, "pw123", "5", "false", "12/31/2030 10:00:00", "none", "A", "B");
-				string dest = NewFolder();
+				string dest = NewFolder(host);
 				Assert.Equal(0, Start("-c", "-p", "pw123", "-f", "renamed.bin", link, dest));
 				Assert.Equal(host.Original(id), File.ReadAllBytes(Path.Combine(dest, "renamed.bin")));
 				File.WriteAllText(Path.Combine(dest, "renamed.bin"), "old");
@@ -64,7 +64,7 @@ namespace FrontEnd.Tests
 				int expiredId = host.Ticket("old.bin", 100, out expired);
 				host.Folder.Ticket(expiredId).ExpiryDateTime = DateTime.Now.AddDays(-1);
 				string unknown = link.Substring(0, link.IndexOf("ft=") + 3) + new BririRoKey(1001, 12345).KeyString;
-				string dest = NewFolder();
+				string dest = NewFolder(host);
 				File.WriteAllText(Path.Combine(dest, "here.bin"), "already here");
 
 				Assert.Equal(31, Start("-c", link, Path.Combine(dest, "missing")));

@@ -323,6 +323,7 @@ namespace FTZipWizard
 			pbarWait.Minimum = 0;
 			pbarWait.Maximum = lvOpen.Items.Count + 2;
 			pbarWait.Value = 0;
+			Application.DoEvents();		// the working step shows before the first file is zipped
 			try
 			{
 				string zipFile = Path.Combine(m_pref.FileStorageDir, "FT" + DateTime.Now.Ticks + ".zip");
