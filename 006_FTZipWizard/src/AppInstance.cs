@@ -44,9 +44,7 @@ namespace FTZipWizard
             {
                 string[] args;
                 try
-                {
-                    if(proc.ProcessName == ProcName)
-                        continue;   // already named
+                {   // this process may come twice, which InstanceExist's loop over the Ids allows
                     args = File.ReadAllText("/proc/" + proc.Id + "/cmdline").Split('\0');
                 }
                 catch(System.Exception)
