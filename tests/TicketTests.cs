@@ -170,7 +170,7 @@ namespace FrontEnd.Tests
 		}
 
 		[Fact]
-		public void DeleteRemovesTheTicketItsFileRecordAndStoredFile()
+		public void DeleteRemovesTheTicketItsFileRecordAndStoredFileButNotALiveOriginal()
 		{
 			using (LandaVanFolder lv = new LandaVanFolder())
 			{
@@ -181,6 +181,14 @@ namespace FrontEnd.Tests
 				Assert.Throws<ApplicationException>(() => lv.Ticket(ticket.BririRoID));
 				Assert.Throws<ApplicationException>(() => lv.FileOf(row.File_ID));
 				Assert.False(File.Exists(saved));
+
+				// A Live ticket's file is the sender's own: only its records go.
+				string original = lv.NewFile("live.txt", "live data");
+				BririRo live = new BririRo(lv.Dir, "Live", original, "", false, DateTime.Now.AddDays(3), 3, true, false, false, "Ann", "Doe");
+				tblBririRo liveRow = lv.Ticket(live.BririRoID);
+				Admin(lv, "delete", live.BririRoID.ToString());
+				Assert.Throws<ApplicationException>(() => lv.FileOf(liveRow.File_ID));
+				Assert.True(File.Exists(original));
 			}
 		}
 

@@ -557,6 +557,10 @@ namespace FendaLix.AccessDB
 				getName.UpdatedRowSource = UpdateRowSource.None;
 
 				object oSavedFileName = getName.ExecuteScalar();
+				OleDbCommand getType = new OleDbCommand("SELECT FileType from tblFile WHERE File_ID=?",conn);
+				getType.Parameters.Add(new OleDbParameter("File_ID", OleDbType.Integer));
+				getType.Parameters["File_ID"].Value = Convert.ToInt32(oFileID);
+				object oFileType = getType.ExecuteScalar();
 				if (oSavedFileName == null)
 				{
 					conn.Close();
@@ -582,7 +586,8 @@ namespace FendaLix.AccessDB
 
 				try
 				{
-					File.Delete(oSavedFileName.ToString());
+					if (Convert.ToString(oFileType) == "File")
+						File.Delete(oSavedFileName.ToString());
 				}
 				catch
 				{}
