@@ -56,6 +56,8 @@ namespace ServiceClients
 			LogUtil.LogLine("ServiceClients traced an information line", LogUtil.INFORMATION);
 			LogUtil.LogLine("ServiceClients asks for support", LogUtil.SUPPORT);
 			Console.WriteLine("Log lines written to {0}", System.Configuration.ConfigurationSettings.AppSettings["LogDir"]);
+			// Mono's RabbitMQ messaging provider keeps its connection threads running after the queue is closed.
+			Environment.Exit(0);
 			return 0;
 		}
 	}
