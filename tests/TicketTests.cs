@@ -125,10 +125,11 @@ namespace FrontEnd.Tests
 
 	public class TicketAdminTests
 	{
-		private static BririRo Ticket(LandaVanFolder lv, string description, string password = "", bool masked = false)
+		private static BririRo Ticket(LandaVanFolder lv, string description, string password = "", bool masked = false,
+			bool live = false)
 		{
 			return new BririRo(lv.Dir, description, lv.NewFile(description + ".txt", description), password, masked,
-				DateTime.Now.AddDays(3), 4, false, true, false, "Ann", "Receiver");
+				DateTime.Now.AddDays(3), 4, live, true, false, "Ann", "Receiver");
 		}
 
 		private static string Admin(LandaVanFolder lv, params string[] args)
@@ -183,9 +184,9 @@ namespace FrontEnd.Tests
 				Assert.False(File.Exists(saved));
 
 				// A Live ticket's file is the sender's own: only its records go.
-				string original = lv.NewFile("live.txt", "live data");
-				BririRo live = new BririRo(lv.Dir, "Live", original, "", false, DateTime.Now.AddDays(3), 3, true, false, false, "Ann", "Doe");
+				BririRo live = Ticket(lv, "Live", live: true);
 				tblBririRo liveRow = lv.Ticket(live.BririRoID);
+				string original = lv.FileOf(liveRow.File_ID).SavedName;
 				Admin(lv, "delete", live.BririRoID.ToString());
 				Assert.Throws<ApplicationException>(() => lv.FileOf(liveRow.File_ID));
 				Assert.True(File.Exists(original));
