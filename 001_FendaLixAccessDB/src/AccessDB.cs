@@ -67,8 +67,7 @@ namespace FendaLix.AccessDB
                 conn.Open();
                 OleDbDataReader customerReader = qry.ExecuteReader();
 
-                // Only the first row is read; an empty table throws and leaves the connection
-                // open, since Close is not reached.
+                // Only the first row is read; an empty table closes the connection and throws.
                 if (customerReader.Read() ) 
                 {
                     this.customer_ID = customerReader.GetString(0);
@@ -80,6 +79,7 @@ namespace FendaLix.AccessDB
                 }
                 else
                 {
+                    conn.Close();
                     ApplicationException my_appe = new ApplicationException(
                         "Customer data not found in database");
                     throw my_appe;
@@ -152,9 +152,9 @@ namespace FendaLix.AccessDB
             try
             {
                 rowsupdated = qry.ExecuteNonQuery();
-                // Only updateDateTime is refreshed on success; updateInstance_ID keeps the value
-                // read at construction.
+                // The cached update time and instance follow the row on success.
                 this.updateDateTime = currentDateTime;
+                this.updateInstance_ID = this.instID;
             }
             catch (Exception )
 			{
@@ -442,9 +442,9 @@ namespace FendaLix.AccessDB
                 {
                     saveName = strFileStorageDir;
                     if (!strFileStorageDir.EndsWith("\\")) saveName+="\\";
-                    // Second attempt repeats the same formula; if the clock has not moved past the
-                    // truncated resolution the name is identical and the exception below is
-                    // thrown.
+                    // Second attempt repeats the same formula once the clock has moved past the
+                    // truncated resolution, so the name differs from the first.
+                    System.Threading.Thread.Sleep(100);
                     saveName=saveName+DateTime.Now.Ticks.ToString().Substring(0,12)+zfi.Extension;
                     
                     ti = new FileInfo(saveName);
@@ -588,11 +588,12 @@ namespace FendaLix.AccessDB
                 }
                 else
                 {
-                    //zap the file saved
-                    if (isZip)
+                    //zap the file saved, only when it is our copy and not the source itself
+                    if (isZip && saveName != strFileName)
                     {
                         try
                         {
+                            File.SetAttributes(saveName, FileAttributes.Normal);
                             File.Delete(saveName);
                         }
                         catch {}
@@ -728,6 +729,10 @@ namespace FendaLix.AccessDB
             
             conn.Open();
             object s = qry.ExecuteScalar();
+            OleDbCommand getType = new OleDbCommand("SELECT FileType FROM tblFile WHERE File_ID=?", conn);
+            getType.Parameters.Add(new OleDbParameter("File_ID",OleDbType.Integer));
+            getType.Parameters["File_ID"].Value = iFileID;
+            object oFileType = getType.ExecuteScalar();
             // ExecuteScalar returns null when no row matches iFileID; the record is left untouched
             // and an exception is raised.
             if (s==null) 
@@ -770,11 +775,16 @@ namespace FendaLix.AccessDB
             qry3.UpdatedRowSource=System.Data.UpdateRowSource.FirstReturnedRecord;
             
             object x = qry3.ExecuteScalar();
-            // Runs after the DELETE, so the record just removed is not counted; x is null only
-            // when no other attachment references this stored path.
-            if (x==null) File.Delete(s.ToString());
-
             conn.Close();
+            // Runs after the DELETE, so the record just removed is not counted; x is null only
+            // when no other attachment references this stored path. Only a stored copy (FileType
+            // File) is ours to delete: a Live or zip record names the sender's own file. The copy
+            // was marked ReadOnly when it was stored.
+            if ((x==null) && (Convert.ToString(oFileType)=="File"))
+            {
+                File.SetAttributes(s.ToString(), FileAttributes.Normal);
+                File.Delete(s.ToString());
+            }
         }
 
         //field properties

@@ -69,7 +69,7 @@ namespace FendaLix.AccessDB
 			{
 				// create ApplicationInstance record in database
 				string strSQL = "INSERT INTO tblApplicationInstance(ValidApplication_ID, " +
-					"Process_ID, Thread_ID, ThreadName ) VALUES ( ?, ?, ?, ? )";
+					"Process_ID, Thread_ID, ThreadName, CreateDateTime ) VALUES ( ?, ?, ?, ?, ? )";
 				// OleDb binds "?" placeholders by position, not by name, so parameters must be
 				// added in the same order as the columns in the SQL.
 				System.Data.OleDb.OleDbCommand cmdInsert = new System.Data.OleDb.OleDbCommand(strSQL, conn);
@@ -87,8 +87,6 @@ namespace FendaLix.AccessDB
 				cmdInsert.Parameters["ThreadName"].Value = System.Threading.Thread.CurrentThread.Name;
 				threadName = System.Threading.Thread.CurrentThread.Name;				
 
-				// The INSERT text has only four placeholders, so this fifth parameter is not bound
-				// to any column in the SQL.
 				cmdInsert.Parameters.Add(new System.Data.OleDb.OleDbParameter("CreateDateTime",System.Data.OleDb.OleDbType.DBTimeStamp));
 				System.DateTime curDateTime = System.DateTime.Now;
 				// The timestamp is passed as text in a form like "2005-Mar-07 14:05:09" and left

@@ -77,8 +77,7 @@ namespace FendaLix.AccessDB
 			DateTime dt = System.DateTime.Now;
 			cmdAdd.Parameters.Add(new OleDbParameter("CreateDateTime", OleDbType.DBTimeStamp));
 			// Timestamps are passed as formatted strings, down to the second with month names, so
-			// the stored value drops fractions of a second and must be formatted the same way to
-			// match in the lookup below.
+			// the stored value drops fractions of a second.
 			cmdAdd.Parameters["CreateDateTime"].Value = dt.ToString("yyyy-MMM-dd HH:mm:ss");
 			cmdAdd.Parameters.Add(new OleDbParameter("CreateInstance_ID", OleDbType.Integer));
 			cmdAdd.Parameters["CreateInstance_ID"].Value = instID;
@@ -98,20 +97,17 @@ namespace FendaLix.AccessDB
 			// created.
 			if (result > 0) 
 			{
-				// Get back the ID of the created record
-				sqlCmd = "SELECT Download_ID FROM tblDownload where CreateDateTime=?";
+				// Get back the ID of the created record: the AutoNumber this connection's insert
+				// made, as other downloads may be created in the same second.
+				sqlCmd = "SELECT @@IDENTITY";
 
 				OleDbCommand cmdSelectID = new OleDbCommand(sqlCmd, conn);
-				cmdSelectID.Parameters.Add(new OleDbParameter("CreateDateTime", OleDbType.DBTimeStamp));
-				// Must use the same dt and format string as the insert, or the lookup will not
-				// find the row just created.
-				cmdSelectID.Parameters["CreateDateTime"].Value = dt.ToString("yyyy-MMM-dd HH:mm:ss");
 
 				cmdSelectID.CommandType    = CommandType.Text; 
 				cmdSelectID.UpdatedRowSource = UpdateRowSource.FirstReturnedRecord;
 
 				object uidresult = cmdSelectID.ExecuteScalar();
-				// ExecuteScalar returns null when no row matched the timestamp.
+				// ExecuteScalar returns null when no ID came back.
 				if (uidresult != null) 
 				{
 					// The in-memory fields are filled only after the ID is read back, so an object

@@ -98,7 +98,7 @@ namespace FendaLix.AccessDB
 				}
 				else // no row was returned
 				{
-					// The connection opened above is still open when this is thrown.
+					conn.Close();
 					System.ApplicationException applExc = new System.ApplicationException("LandaVan data not found in database");
 					throw applExc;
 				}
@@ -174,9 +174,10 @@ namespace FendaLix.AccessDB
 			int iRecAffected=0;
 			try{					
 				iRecAffected = cmdUpd.ExecuteNonQuery();
-				// The cached update time changes once the statement runs without throwing, even if
-				// no rows were matched.
+				// The cached update time and instance change once the statement runs without
+				// throwing, even if no rows were matched.
 				updateDateTime = curDateTime;
+				updateInstance_ID = instID;
 			}
 			catch(System.Exception)
 			{

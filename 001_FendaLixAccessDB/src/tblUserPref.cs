@@ -333,9 +333,10 @@ namespace FendaLix.AccessDB
 			int iRecAffected=0;
 			try{					
 				iRecAffected = cmdUpd.ExecuteNonQuery();
-				// The cached update time changes only when the statement runs without throwing,
-				// even if it matched no rows.
+				// The cached update time and instance change only when the statement runs without
+				// throwing, even if it matched no rows.
 				updateDateTime = curDateTime;
+				updateInstance_ID = instID;
 			}
 			catch(System.Exception)
 			{

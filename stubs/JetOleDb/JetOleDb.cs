@@ -4,7 +4,7 @@
 // names (CFC.mdb is an SQLite file here). It is compiled as source into FendaLix.AccessDB, so the
 // given code binds to these internal types unchanged. It takes the Jet dialect the given SQL uses:
 // ? and @name markers bound by position, DBTimeStamp values given as text, Now(), DateAdd('d',n,d),
-// Len(), String(n,c), IIf, [table.column], UPDATE t SET t.col=..., integers as Int32 and a
+// Len(), String(n,c), IIf, [table.column], UPDATE t SET t.col=..., @@IDENTITY, integers as Int32 and a
 // duplicate key as SQLState 3022.
 using System.Collections.Generic;
 using System.Data.Common;
@@ -228,7 +228,8 @@ namespace System.Data.OleDb
 		// Jet SQL to SQLite: markers become ? bound in the order the parameters were added.
 		private SqliteCommand Prepare()
 		{
-			string sql = Regex.Replace(commandText, @"@\w+", "?");
+			string sql = Regex.Replace(commandText, @"@@IDENTITY", "last_insert_rowid()", RegexOptions.IgnoreCase);
+			sql = Regex.Replace(sql, @"@\w+", "?");
 			sql = Regex.Replace(sql, @"\[(\w+)\.(\w+)\]", "$1.$2");
 			Match update = Regex.Match(sql, @"^\s*UPDATE\s+(\w+)\s", RegexOptions.IgnoreCase);
 			if (update.Success)
