@@ -30,10 +30,10 @@ namespace Common
         }
 
         ///<summary>
-        ///Decompresses input byte array into a string assumes ASCII representation
+        ///Decompresses input byte array into a string assumes UTF-8 representation, as PackString writes
         ///<param name="bytInput">array to be converted to string representation</param>
         ///</summary>
-        ///<returns>string that is of the ASCII representation of bytInput, returns null on failure</returns>
+        ///<returns>string that is of the UTF-8 representation of bytInput, returns null on failure</returns>
         public static string UnPackString(byte[] bytInput)
         {
             string strOutput = "";
@@ -41,7 +41,7 @@ namespace Common
             try
             {
                 byte[] bytData = UnPackData(bytInput);
-                strOutput = Encoding.ASCII.GetString(bytData, 0, bytData.Length);
+                strOutput = Encoding.UTF8.GetString(bytData, 0, bytData.Length);
                 return strOutput;
             }
             catch

@@ -125,8 +125,10 @@ namespace Common
             //
             Phrase = sTemp;
 
-            this._Key = new byte[24];
-            this._IV = new byte[16];
+            // 24 key bytes, or fewer where the provider's largest key is smaller (DES, RC2); the
+            // IV is one block of the provider.
+            this._Key = new byte[Math.Min(24, this.mobjCryptoService.LegalKeySizes[0].MaxSize/8)];
+            this._IV = new byte[this.mobjCryptoService.BlockSize/8];
 
             // Convert the encryption phrase to a byte array:
             byte[] byteInput = (new ASCIIEncoding()).GetBytes(Phrase);
@@ -139,12 +141,12 @@ namespace Common
             byte[] byteOutput = hashValueInput.Hash;
 
             // Generate the key and initialization vector:
-            for (int x = 0; x < 24; x++)
+            for (int x = 0; x < this._Key.Length; x++)
             {
                 this._Key[x] = byteOutput[x];
             }
 
-            for (int x = 24; x < 40; x++)
+            for (int x = 24; x < 24 + this._IV.Length; x++)
             {
                 this._IV[x - 24] = byteOutput[x];
             }
@@ -162,7 +164,7 @@ namespace Common
         public string Encrypting(string Source, string Key)
         {
             // Prepare the source string as bytes:
-            byte[] bytIn = System.Text.ASCIIEncoding.ASCII.GetBytes(Source);
+            byte[] bytIn = System.Text.Encoding.UTF8.GetBytes(Source);
             // Instantiate a new MemoryStream object to contain the encrypted bytes: 
             MemoryStream memoryStream = new MemoryStream();
 
@@ -296,10 +298,14 @@ namespace Common
                                                           updDecryptor,
                                                           CryptoStreamMode.Read);
 
-            cryptStreamIn.Read(bytTest, 0, 1024*128);
+            // Read until the stream ends: one Read may return less than there is.
+            MemoryStream memStreamOut = new MemoryStream();
+            int iRead;
+            while ((iRead = cryptStreamIn.Read(bytTest, 0, bytTest.Length)) > 0)
+                memStreamOut.Write(bytTest, 0, iRead);
 
-            // Return the dencrypted string:
-            return bytTest;
+            // Return the dencrypted bytes:
+            return memStreamOut.ToArray();
         }
     }
 }

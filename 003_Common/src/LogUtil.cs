@@ -207,8 +207,17 @@ namespace Common
             if (level_ == ERROR)
                 WriteEvent(msg_);
             if (level_ == SUPPORT)
-                System.Web.Mail.SmtpMail.Send(m_emailSender, m_admin,
-                                              "Customer support issue", msg_);
+            {
+                try
+                {
+                    System.Web.Mail.SmtpMail.Send(m_emailSender, m_admin,
+                                                  "Customer support issue", msg_);
+                }
+                catch (Exception e)
+                {
+                    WriteEvent(e.Message);
+                }
+            }
         }
 
         public static void LogLine(string msg_, int level_)
