@@ -214,20 +214,26 @@ namespace AutoTransfer
                                 status = retval;
                             }
                             while (status == FileSaver.SaveFirstBlockStatus.FAIL);
-                            // On CANCEL flagOK stays false, so the loop ends after this block.
+                            // On CANCEL flagOK stays false, so the loop ends after this block; the
+                            // download is cancelled and the buttons reset.
                             if (status == FileSaver.SaveFirstBlockStatus.SUCCESS)
                                 flagOK = true;
+                            else
+                            {
+                                State = DownloadStates.CANCELLED;
+                                m_form.Invoke(m_delegateButtons);
+                            }
 
                         }
                     }
                 }
 
-                finished = i == total_;
+                finished = flagOK && i == total_;
             }
 
             stream_.Flush();
-            // Only a loop that reached total marks the download complete; FinishDownload runs
-            // either way.
+            // Only a loop that saved the last block marks the download complete; FinishDownload
+            // runs either way.
             if (finished) State = DownloadStates.COMPLETED;
             FinishDownload(bririRoId_);//we add this line before the previous is true, it seems completeddownload has to be called anyway
         }
