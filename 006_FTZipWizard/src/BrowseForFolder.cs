@@ -27,7 +27,8 @@ namespace FTZipWizard
             bDialog.Style = System.Windows.Forms.Design.FolderNameEditor.FolderBrowserStyles.RestrictToDomain; 
             try
             {
-                bDialog.ShowDialog(); 
+                if(bDialog.ShowDialog() != DialogResult.OK)
+                    return("");     // cancelled: no folder was chosen
             }
             catch (System.NotImplementedException)
             {   // Mono has no FolderBrowser: its FolderBrowserDialog asks instead
@@ -35,8 +36,6 @@ namespace FTZipWizard
                 fbDialog.Description = sTitle;
                 return(fbDialog.ShowDialog() == DialogResult.OK ? fbDialog.SelectedPath : "");
             }
-            // The dialog result is not checked, so the returned path is whatever DirectoryPath
-            // holds after the dialog closes.
             return(bDialog.DirectoryPath); 
         } // browseDialog  function
 
