@@ -81,8 +81,8 @@ namespace MakeFT
 				System.DateTime.Now.ToShortDateString(), 
 				System.DateTime.Now.ToString("hh:mm:ss"));
 
-			//Check for options
-			if(args[0].IndexOf("-") >= 0)
+			//Check for options: an option starts with "-", a directory may hold one elsewhere
+			if(args[0].StartsWith("-"))
 			{	//Check for valid options
 				// Only the first two arguments are scanned for options, so "-a -e" and "-e -a"
 				// both work; a third flag would be taken as the install directory. With a single
@@ -113,13 +113,17 @@ namespace MakeFT
 			//Add offset if the email option has been set
 			if (sendEmail) offset = 1;
 
+			//Advanced options need their eleven values, the email option subject, body and from
+			if ((advOpts && args.Length < 11+offset) || (sendEmail && args.Length < (advOpts ? 15 : 7)))
+			{
+				Console.WriteLine("{0}", USAGE);
+				return BAD_ARGS;
+			}
+
 			//Check validity of arguments
 			//LandaVan install dir
 			if (advOpts)
 			{   //check fc install directory
-				// Advanced mode reads up to args[10+offset] without checking args.Length, so fewer
-				// arguments than the usage lists end in an IndexOutOfRangeException rather than
-				// BAD_ARGS.
 				if(args[1+offset].Trim().Length == 0)
 				{
 					Console.WriteLine("MakeFT: LandaVan Installation directory "+
@@ -186,7 +190,19 @@ namespace MakeFT
 						"Please enter a number between 1 and 10000.");
 					return BAD_ARGS;
 				} 
-				else maxTries = Convert.ToInt32(args[5+offset]);
+				else
+				{
+					try
+					{
+						maxTries = Convert.ToInt32(args[5+offset]);
+					}
+					catch
+					{
+						Console.WriteLine("MakeFT: Maximum number of transfer must be a number.  "+
+							"Please enter a number between 1 and 10000.");
+						return BAD_ARGS;
+					}
+				}
 
 				if (args[6+offset].Trim().Length == 0)
 				{
@@ -197,6 +213,12 @@ namespace MakeFT
 				else
 					if (args[6+offset].Trim().ToLower().Equals("true"))
 						isLive = true;
+					else if (!args[6+offset].Trim().ToLower().Equals("false"))
+					{
+						Console.WriteLine("MakeFT: isLive must be 'true' or 'false'.  "+
+							"Choose 'false' for a regular bririro attachment.");
+						return BAD_ARGS;
+					}
 
 				if (args[7+offset].Trim().Length == 0)
 				{
