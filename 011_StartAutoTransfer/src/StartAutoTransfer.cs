@@ -101,6 +101,12 @@ namespace StartAutoTransfer
 	    // Constructing the download proxy URL
 	    ft = args[args.Length-2]; 
 	    url = ft.ToLower();
+	    // A link without the page or the ticket id is no BririRo link
+	    if (url.IndexOf (FTAPP) < 0 || url.IndexOf ("ft=") < 0)
+	    {
+		Console.WriteLine ("{0}", USAGE);
+		return 3;
+	    }
 	    url = url.Substring (0, url.IndexOf (FTAPP)) + PROXYAPP;
 
 	    DownloadPage.FileHeader fh;
@@ -112,7 +118,7 @@ namespace StartAutoTransfer
 		// We'll pass this on to frmSaveTo
 		AdvancedDownloaderProxy.SetProxyURL (url);
 	    	sig = new DownloadPage.ReceiverSignature();
-	    	string sid = ft.Substring(ft.IndexOf ("ft=") + 3);
+	    	string sid = ft.Substring(ft.ToLower().IndexOf ("ft=") + 3);
 	    	Console.WriteLine("{0} {1}  Contacting BririRo issuer.  Please wait...", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"));
 
 		// Don't pass password when we first request FileHeader.
@@ -157,7 +163,7 @@ namespace StartAutoTransfer
 	    if (fh == null)
 	    {
 		Console.WriteLine("{0} {1}  Sorry, the person who sent you this BririRo has disconnected their computer or turned it off.  Please try again later.", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss")); 
-		return 0;
+		return (int) TransferError.ISSUER_OFFLINE;
 	    } else {
 		if (fh.ErrorCode != 100)
 		{
