@@ -49,10 +49,9 @@ namespace BririRoSDK
 			}
 			else
 			{
-				// Without a drive letter the name is appended with no separator, so a directory
-				// without a trailing backslash yields a path such as "\\srv\shareCFC.mdb", which
-				// then fails the existence check.
-				sDBPath += FCDBNAME;		//Assuming this is a network path
+				// Without a drive letter the name is joined with a separator where the directory
+				// has none, as in "\\srv\share\CFC.mdb".
+				sDBPath = System.IO.Path.Combine(sDBPath, FCDBNAME);		//Assuming this is a network path
 			}
 
 			string sFCDBPath = "";
@@ -87,10 +86,12 @@ namespace BririRoSDK
 			{
 				// Argument errors from the delete go back to the caller unchanged; every other
 				// failure becomes an ApplicationException that carries the ticket ID.
+				myinst.Dispose();
 				throw aex;
 			}
 			catch
 			{
+				myinst.Dispose();
 				throw new ApplicationException(THISAPP+": Failed to delete BririRo:" + BririRoID.ToString());
 			}
                         
@@ -136,7 +137,7 @@ namespace BririRoSDK
 			}
 			else
 			{
-				sDBPath += FCDBNAME;		//Assuming this is a network path
+				sDBPath = System.IO.Path.Combine(sDBPath, FCDBNAME);		//Assuming this is a network path
 			}
 
 			if(BririRoLink == null)
@@ -172,10 +173,12 @@ namespace BririRoSDK
 			}
 			catch(System.ArgumentException aex)
 			{
+				myinst.Dispose();
 				throw aex;
 			}
 			catch
 			{
+				myinst.Dispose();
 				throw new ApplicationException(THISAPP+": Failed to delete BririRo:" + BririRoLink);
 			}
                         
@@ -220,7 +223,7 @@ namespace BririRoSDK
 			}
 			else
 			{
-				sDBPath += FCDBNAME;		//Assuming this is a network path
+				sDBPath = System.IO.Path.Combine(sDBPath, FCDBNAME);		//Assuming this is a network path
 			}
 
 			string sFCDBPath = "";
@@ -316,7 +319,7 @@ namespace BririRoSDK
 			}
 			else
 			{
-				sDBPath += FCDBNAME;		//Assuming this is a network path
+				sDBPath = System.IO.Path.Combine(sDBPath, FCDBNAME);		//Assuming this is a network path
 			}
 			landaVanDir = sDBPath;
 
@@ -512,7 +515,7 @@ namespace BririRoSDK
 			}
 			else
 			{
-				sDBPath += FCDBNAME;		//Assuming this is a network path
+				sDBPath = System.IO.Path.Combine(sDBPath, FCDBNAME);		//Assuming this is a network path
 			}
 
 			if(AttachmentFile == null)
@@ -728,7 +731,7 @@ namespace BririRoSDK
 			}
 			else
 			{
-				sDBPath += FCDBNAME;		//Assuming this is a network path
+				sDBPath = System.IO.Path.Combine(sDBPath, FCDBNAME);		//Assuming this is a network path
 			}
 			landaVanDir = sDBPath;
 
@@ -756,9 +759,9 @@ namespace BririRoSDK
 			//Get BririRo
 			try
 			{
-				// Only the ticket is loaded here, so myFile stays null for objects built by this
-				// constructor, and OriginalName and SavedName will throw NullReferenceException.
+				// The ticket and its file record, for OriginalName and SavedName.
 				myFT = new tblBririRo(sFCDBPath,myinst.ApplicationInstanceID,bririRoID);
+				myFile = new tblFile(sFCDBPath,myinst.ApplicationInstanceID,myFT.File_ID);
 			}
 			catch
 			{

@@ -35,9 +35,9 @@ namespace TicketAdmin
 						BririRo ft = new BririRo(dir, Convert.ToInt32(args[2]));
 						Console.WriteLine("ID: {0}\nDescription: {1}\nURL: {2}\nPassword: {3}\nMaxDownloads: {4}\n" +
 							"Started: {5}\nCompleted: {6}\nExpiry: {7}\nReceiver: {8}\nName: {9} {10}\nState: {11}\n" +
-							"Created: {12}\nUpdated: {13}", ft.BririRoID, ft.Description, ft.BririRoURL, ft.Password,
+							"Created: {12}\nUpdated: {13}\nFile: {14}", ft.BririRoID, ft.Description, ft.BririRoURL, ft.Password,
 							ft.MaxDownloads, ft.StartedTransfers, ft.CompleteTransfers, ft.Expiry, ft.Receiver,
-							ft.FirstName, ft.LastName, ft.BririRoState, ft.Created, ft.Updated);
+							ft.FirstName, ft.LastName, ft.BririRoState, ft.Created, ft.Updated, ft.OriginalName);
 						return 0;
 					case "delete":
 						Console.WriteLine("Deleted: {0}", BririRo.DeleteBririRo(dir, Convert.ToInt32(args[2])));
