@@ -31,6 +31,7 @@ namespace FrontEnd.Tests
 			byte[] packed = Compress.PackString("a ticket, a ticket, a ticket");
 			Assert.NotNull(packed);
 			Assert.Equal("a ticket, a ticket, a ticket", Compress.UnPackString(packed));
+			Assert.Equal("Café für Zoë", Compress.UnPackString(Compress.PackString("Café für Zoë")));
 		}
 
 		[Fact]
@@ -46,6 +47,20 @@ namespace FrontEnd.Tests
 			string cipher = crypto.Encrypting("4242", "System");
 			Assert.NotEqual("4242", cipher);
 			Assert.Equal("4242", new Crypto(Crypto.SymmProvEnum.Rijndael).Decrypting(cipher, "System"));
+			Assert.Equal("Café", crypto.Decrypting(crypto.Encrypting("Café", "System"), "System"));
+		}
+
+		[Fact]
+		public void EachProviderDecryptsWhatItEncryptedInStringsAndBlocks()
+		{
+			byte[] block = new byte[200000];
+			new Random(7).NextBytes(block);
+			foreach (Crypto.SymmProvEnum provider in Enum.GetValues(typeof(Crypto.SymmProvEnum)))
+			{
+				Crypto crypto = new Crypto(provider);
+				Assert.Equal("4242", crypto.Decrypting(crypto.Encrypting("4242", "phrase"), "phrase"));
+				Assert.Equal(block, crypto.DecryptBlock(crypto.EncryptBlock(block, "phrase"), "phrase"));
+			}
 		}
 	}
 }

@@ -74,6 +74,10 @@ namespace FrontEnd.Tests
 				Assert.Equal((int) TransferError.FT_MISSING, Start("-c", unknown, dest));
 				Assert.Equal((int) TransferError.FT_BAD_PW, Start("-c", "-p", "wrong", locked, dest));
 				Assert.False(File.Exists(Path.Combine(dest, "locked.bin")));
+
+				// A link that is no ticket link is bad input; an issuer that does not answer is offline.
+				Assert.Equal((int) TransferError.BAD_ARGS, Start("-c", link.Replace("d.aspx", "x.aspx"), dest));
+				Assert.Equal((int) TransferError.ISSUER_OFFLINE, Start("-c", "http://127.0.0.1:9/FC/D/d.aspx?ft=abc", dest));
 			}
 		}
 	}

@@ -171,9 +171,12 @@ namespace FrontEnd.Tests
 			{
 				LogUtil.LogLine("information " + Settings.Input, LogUtil.INFORMATION);
 				LogUtil.LogLine("warning " + Settings.Input, LogUtil.WARNING);
+				// No mail server listens here: the support line is still only traced.
+				LogUtil.LogLine("support " + Settings.Input, LogUtil.SUPPORT);
 			});
 			string trace = TraceOf(text);
 			Assert.Contains("Trace at 2: warning " + text, trace);
+			Assert.Contains("Trace at 6: support " + text, trace);
 			Assert.DoesNotContain("information " + text, trace);
 		}
 	}

@@ -52,6 +52,18 @@ namespace FrontEnd.Tests
 				Assert.StartsWith(lv.Store, stored.SavedName);
 				Assert.Equal("quarterly numbers", File.ReadAllText(stored.SavedName));
 				Assert.True((File.GetAttributes(stored.SavedName) & FileAttributes.ReadOnly) != 0);
+
+				// A folder with a hyphen in its path is a folder, not an option.
+				string hyphened = Path.Combine(Path.GetTempPath(), "land-" + Guid.NewGuid().ToString("N"));
+				LandaVanFolder.Run("ln", "-s", lv.Dir, hyphened);
+				try
+				{
+					TicketId(LandaVanFolder.Program("MakeFT.exe", hyphened + "/", file, "Hyphened"), out link);
+				}
+				finally
+				{
+					File.Delete(hyphened);
+				}
 			}
 		}
 
@@ -119,6 +131,20 @@ namespace FrontEnd.Tests
 					Assert.Equal(3, run.Item1);
 					Assert.Contains("MakeFT: ", run.Item2);
 				}
+
+				// Options short of their values give the usage, and no ticket is made.
+				string[][] short_ =
+				{
+					new[] { "-a", lv.Dir, file, "No options" },
+					new[] { "-e", lv.Dir, file, "No mail", "Subject" },
+				};
+				foreach (string[] args in short_)
+				{
+					Tuple<int, string> run = LandaVanFolder.Program("MakeFT.exe", args);
+					Assert.Equal(3, run.Item1);
+					Assert.Contains("Usage: MakeFT.exe", run.Item2);
+				}
+				Assert.Empty(BririRo.DisplayBririRos(lv.Dir).Tables[0].Rows);
 			}
 		}
 	}
@@ -167,6 +193,7 @@ namespace FrontEnd.Tests
 				Assert.Contains("Receiver: sign", shown);
 				Assert.Contains("Name: Ann Receiver", shown);
 				Assert.Contains("State: READY", shown);
+				Assert.Contains("File: " + lv.FileOf(lv.Ticket(ticket.BririRoID).File_ID).OriginalName, shown);
 			}
 		}
 
@@ -278,6 +305,9 @@ namespace FrontEnd.Tests
 				// A paying receiver signs as well.
 				BririRo pays = new BririRo(lv.Dir, "d", file, "", false, later, 10000, false, false, true, new string('n', 32), "");
 				Assert.Equal("pay", pays.Receiver);
+
+				// The folder is found without its trailing separator too.
+				Assert.Equal("d", new BririRo(lv.Dir.TrimEnd('/'), "d", file).Description);
 			}
 		}
 
@@ -294,6 +324,47 @@ namespace FrontEnd.Tests
 				Assert.Empty(Directory.GetFiles(lv.Store));
 				Assert.Throws<ArgumentException>(() => new tblFile(lv.Conn, inst.ApplicationInstanceID, lv.Store, zip, "Other"));
 				Assert.Throws<FileNotFoundException>(() => new tblFile(lv.Conn, inst.ApplicationInstanceID, lv.Store, zip + ".missing", "File"));
+
+				// When the record cannot be added the zip, which is not a copy of ours, stays.
+				LandaVanFolder.Run("sqlite3", lv.Dir + "CFC.mdb", "DROP TABLE tblFile");
+				Assert.Throws<ApplicationException>(() => new tblFile(lv.Conn, inst.ApplicationInstanceID, lv.Store, zip, "ZipFile"));
+				Assert.True(File.Exists(zip));
+			}
+		}
+
+		[Fact]
+		public void FilesStoredInOneBreathGetTheirOwnNamesAndDeleteFileKeepsALiveOriginal()
+		{
+			using (LandaVanFolder lv = new LandaVanFolder())
+			using (tblApplInstance inst = new tblApplInstance(lv.Conn, "Tests"))
+			{
+				int id = inst.ApplicationInstanceID;
+				tblFile[] stored = Enumerable.Range(0, 4)
+					.Select(i => new tblFile(lv.Conn, id, lv.Store, lv.NewFile("quick.txt", "quick " + i), "File")).ToArray();
+				Assert.Equal(4, stored.Select(f => f.SavedName).Distinct().Count());
+
+				string original = lv.NewFile("live.txt", "live");
+				tblFile live = new tblFile(lv.Conn, id, lv.Store, original, "Live");
+				tblFile.DeleteFile(lv.Conn, id, live.File_ID);
+				Assert.Throws<ApplicationException>(() => lv.FileOf(live.File_ID));
+				Assert.True(File.Exists(original));
+
+				tblFile.DeleteFile(lv.Conn, id, stored[0].File_ID);
+				Assert.False(File.Exists(stored[0].SavedName));
+			}
+		}
+
+		[Fact]
+		public void EachDownloadRecordKeepsItsOwnIdWhenMadeInTheSameSecond()
+		{
+			using (LandaVanFolder lv = new LandaVanFolder())
+			using (tblApplInstance inst = new tblApplInstance(lv.Conn, "Tests"))
+			{
+				int id = inst.ApplicationInstanceID;
+				tblDownload first = new tblDownload(lv.Conn, id, 11, 1);
+				tblDownload second = new tblDownload(lv.Conn, id, 22, 1);
+				Assert.NotEqual(first.Download_ID, second.Download_ID);
+				Assert.Equal(22, new tblDownload(lv.Conn, id, second.Download_ID).BririRo_ID);
 			}
 		}
 
