@@ -624,10 +624,10 @@ namespace AutoTransfer
 					signature.ReceiverCustomerID = long.Parse(ticketParameters[4]);
 				}//if
 
-				// The ticket is the text after "ft=" in the third '?' segment of the URL. If that
-				// segment does not contain "ft=", IndexOf returns -1 and the whole segment is used
-				// from position 2.
-				string ticket = ticketParameters[2].Substring(ticketParameters[2].IndexOf("ft=") + 3);
+				// The ticket is the text after "ft=", in any case, in the third '?' segment of the
+				// URL. If that segment does not contain it, IndexOf returns -1 and the whole segment
+				// is used from position 2.
+				string ticket = ticketParameters[2].Substring(ticketParameters[2].ToLower().IndexOf("ft=") + 3);
 
 				// The speed shown later is measured from this moment, so it includes the time
 				// spent on the header request.
