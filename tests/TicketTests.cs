@@ -133,12 +133,12 @@ namespace FrontEnd.Tests
 				}
 
 				// Options short of their values give the usage, and no ticket is made.
-				string[][] short_ =
+				string[][] shortOfValues =
 				{
 					new[] { "-a", lv.Dir, file, "No options" },
 					new[] { "-e", lv.Dir, file, "No mail", "Subject" },
 				};
-				foreach (string[] args in short_)
+				foreach (string[] args in shortOfValues)
 				{
 					Tuple<int, string> run = LandaVanFolder.Program("MakeFT.exe", args);
 					Assert.Equal(3, run.Item1);
