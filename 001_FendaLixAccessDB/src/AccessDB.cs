@@ -128,7 +128,7 @@ namespace FendaLix.AccessDB
             else if (odbvalue.GetType()==Type.GetType("System.DateTime"))
             {
                 qry.Parameters.Add(new OleDbParameter(strdbfield,OleDbType.DBTimeStamp));
-                qry.Parameters[strdbfield].Value = ((DateTime) odbvalue).ToString("yyyy-MMM-dd HH:mm:ss");;
+                qry.Parameters[strdbfield].Value = ((DateTime) odbvalue).ToString("yyyy-MMM-dd HH:mm:ss");
             }
             else
             {

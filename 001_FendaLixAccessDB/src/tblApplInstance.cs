@@ -46,9 +46,7 @@ namespace FendaLix.AccessDB
 				throw argException;
 			}			
 			
-			// The new Process object is replaced at once by GetCurrentProcess on the next line.
-			System.Diagnostics.Process curProcess = new System.Diagnostics.Process();
-			curProcess = System.Diagnostics.Process.GetCurrentProcess();
+			System.Diagnostics.Process curProcess = System.Diagnostics.Process.GetCurrentProcess();
 
 			// create a thread name only if it is null (same thread can open more than one connection)
 			if (System.Threading.Thread.CurrentThread.Name == null)
@@ -223,7 +221,7 @@ namespace FendaLix.AccessDB
 					// and the object is still marked disposed.
 					if(conn.State == System.Data.ConnectionState.Open)
 					{
-						int recAffected = cmdDelete.ExecuteNonQuery();
+						cmdDelete.ExecuteNonQuery();
 						conn.Close();
 					}
 				}

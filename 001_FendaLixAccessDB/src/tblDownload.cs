@@ -113,7 +113,7 @@ namespace FendaLix.AccessDB
 					// The in-memory fields are filled only after the ID is read back, so an object
 					// is never built without a Download_ID.
 					download_ID = Convert.ToInt32(uidresult);
-					downloadState_ID = tempdownloadState_ID.ToString();
+					downloadState_ID = tempdownloadState_ID;
 					bririRo_ID = iBririRoID;
 					ticketHolder_ID = iTicketHolderID;
 					invalidPasswords = 0; 
