@@ -21,7 +21,7 @@ namespace FrontEnd.Tests
 		{
 			Dir = Path.Combine(Path.GetTempPath(), "landavan" + Guid.NewGuid().ToString("N")) + "/";
 			Conn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Dir + "CFC.mdb";
-			Run("bash", Path.Combine(Root, "001_FendaLixAccessDB", "make-landavan.sh"), Dir, courierServer);
+			Run("bash", Path.Combine(Root, "FendaLix.AccessDB", "make-landavan.sh"), Dir, courierServer);
 		}
 
 		public string Store
