@@ -62,7 +62,7 @@ namespace AutoTransfer
 				try
 				{
                     DownloadPage.BririRoIdentity bririRoId = MainForm.TransferFileHeader.BririRoID;
-                    long numBlocks = (long)MainForm.TransferFileHeader.NumberOfBlocks;
+                    long numBlocks = MainForm.TransferFileHeader.NumberOfBlocks;
 
 
                     // Block numbering starts at 1, so the range runs from the first block to the

@@ -144,9 +144,8 @@ namespace AutoTransfer
                             System.Threading.Thread.Sleep(8000);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string exm = ex.ToString();
                 }
 
                 if (blockHeader != null)
@@ -156,10 +155,10 @@ namespace AutoTransfer
 
                     // Based on the block index, not on blocks fetched: block 50 of 200 shows
                     // 25.00, even when a resume began at 40.
-                    double perc = ((double)i * 100) / ((double)m_totalBlockCount);
+                    double perc = (double)i * 100 / m_totalBlockCount;
                     // Invoke needs the window handle, so screen updates are skipped until the form
                     // exists.
-                    if (this.m_form.Created == true)//sometimes the window has not been created yet therefore creating the file fails
+                    if (this.m_form.Created)//sometimes the window has not been created yet therefore creating the file fails
                     {
                         m_form.Invoke(m_delegateSaveFile,
                                       new object[] { "Downloading...  " + perc.ToString("f") + "% done.  " });
@@ -210,8 +209,7 @@ namespace AutoTransfer
                             // The user is asked again until a block arrives or the user declines.
                             do
                             {
-                                SaveFirstBlockStatus retval = SaveFirstBlockHeader(stream_, ref bririRoId_);
-                                status = retval;
+                                status = SaveFirstBlockHeader(stream_, ref bririRoId_);
                             }
                             while (status == FileSaver.SaveFirstBlockStatus.FAIL);
                             // On CANCEL flagOK stays false, so the loop ends after this block; the
@@ -280,7 +278,7 @@ namespace AutoTransfer
             {
                 newFileHeader = new AdvancedDownloaderProxy().ReceiveFileHeader(ref bririRoId);
             }
-            catch (WebException ex) {};
+            catch (WebException ex) {}
             // The form takes the new header even when it is null.
             m_form.TransferFileHeader =  newFileHeader;
 
@@ -296,7 +294,7 @@ namespace AutoTransfer
                     {
                         firstBlockHeader = new AdvancedDownloaderProxy().ReceiveBlock(bririRoId); 
                     }
-                    catch (WebException ex) { };    
+                    catch (WebException ex) { }    
                     break;
                 //received error from sender
                 case ErrorCodes.INVALID_USER_NAME:

@@ -17,7 +17,7 @@ namespace AutoTransfer
 		/// </summary>
 		private static readonly int MINI_BLOCKSIZE = 2*1024;
 
-		private long m_startTranferTicks = 0;
+		private long m_startTransferTicks = 0;
 		private int m_blockSize = MINI_BLOCKSIZE; 
 		private static readonly string CANCEL_STRING = "Cancel";
 		private static readonly string CLOSE_STRING = "Close";
@@ -513,9 +513,9 @@ namespace AutoTransfer
 				// example, 8 KB blocks, 50 blocks in 200 hundredths gives 2.0, which becomes
 				// 20000, then 200 KB/s. A zero timeDiff makes the division produce Infinity or NaN
 				// rather than throw.
-				long timeDiff = (currentTicks - m_startTranferTicks) / 100000;
+				long timeDiff = (currentTicks - m_startTransferTicks) / 100000;
 
-				if(m_startTranferTicks > 0)
+				if(m_startTransferTicks > 0)
 				{
 					// m_blockSize / 1024 is integer division, done before the cast. It is exact
 					// because the block size is always a power-of-two multiple of 2048.
@@ -631,7 +631,7 @@ namespace AutoTransfer
 
 				// The speed shown later is measured from this moment, so it includes the time
 				// spent on the header request.
-				m_startTranferTicks = DateTime.Now.Ticks;
+				m_startTransferTicks = DateTime.Now.Ticks;
 
 				new FileIOPermission(PermissionState.Unrestricted).Assert();
 
@@ -649,9 +649,7 @@ namespace AutoTransfer
 						if(fileHeader == null)
 		  					return;
 
-		  				// This compares against the literal 100, while the other paths compare
-		  				// against Common.ErrorCodes.SUCCESS.
-		  				if(fileHeader.ErrorCode != 100)
+		  				if(fileHeader.ErrorCode != (int) Common.ErrorCodes.SUCCESS)
 						{
 							MessageBox.Show(this, fileHeader.ErrorMessage);
 							return;
@@ -760,8 +758,8 @@ namespace AutoTransfer
 									// If the user declines the save dialog, the server is told the
 									// download was cancelled, so the ticket is not left marked as
 									// in progress.
-									AdvancedDownloaderProxy AdvancedDownloaderProxy = new AdvancedDownloaderProxy(); 
-									AdvancedDownloaderProxy.CancelDownload(fileHeader.BririRoID);
+									AdvancedDownloaderProxy proxy = new AdvancedDownloaderProxy(); 
+									proxy.CancelDownload(fileHeader.BririRoID);
 									statusLabel.Text = DOWNLOAD_CANCELLED;
 								}
 							}
@@ -988,8 +986,8 @@ namespace AutoTransfer
 			{
 				try
 				{
-					AdvancedDownloaderProxy AdvancedDownloaderProxy = new AdvancedDownloaderProxy();
-					fileHeader = AdvancedDownloaderProxy.ReceiveFileHeader(ticket_, startBlock_, password_, isInfoOnly_, signature_);
+					AdvancedDownloaderProxy proxy = new AdvancedDownloaderProxy();
+					fileHeader = proxy.ReceiveFileHeader(ticket_, startBlock_, password_, isInfoOnly_, signature_);
 				}
 				catch(WebException)
 				{
@@ -1044,8 +1042,8 @@ namespace AutoTransfer
 			// if these have not been set to complete, then set them as Cancelled
 			if(m_saver != null && (m_saver.State == DownloadStates.DOWNLOADING || m_saver.State == DownloadStates.PAUSED))
 			{
-				AdvancedDownloaderProxy AdvancedDownloaderProxy = new AdvancedDownloaderProxy();
-				AdvancedDownloaderProxy.CancelDownload(m_fileHeader.BririRoID);
+				AdvancedDownloaderProxy proxy = new AdvancedDownloaderProxy();
+				proxy.CancelDownload(m_fileHeader.BririRoID);
 			}//if
 		}//SaveForm_Closed
 
@@ -1067,9 +1065,7 @@ namespace AutoTransfer
 		/// </summary>
 		private void SaveForm_Load(object sender, System.EventArgs e)
 		{
-			System.EventArgs eventArgs = new EventArgs();
-			eventArgs = EventArgs.Empty;
-			saveButton_Click(sender,eventArgs);
+			saveButton_Click(sender,EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -1083,9 +1079,7 @@ namespace AutoTransfer
 			{
 				e.Cancel = true;
 				
-				System.EventArgs eventArgs = new EventArgs();
-				eventArgs = EventArgs.Empty;
-				cancelButton_Click(sender,eventArgs);
+				cancelButton_Click(sender,EventArgs.Empty);
 			}
 		}
 	}
