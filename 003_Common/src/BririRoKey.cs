@@ -87,7 +87,6 @@ namespace Common
 
             for (int i = 0; size > 0; size--)
             {
-                ushort test = buffer[i];
                 cksum += Convert.ToInt32(buffer[i++]);
             }
 

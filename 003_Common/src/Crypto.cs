@@ -243,8 +243,7 @@ namespace Common
         public string Decrypting(string Source, string Key)
         {
             // Prepare the source string as bytes:
-            byte[] bytTest = new byte[Source.Length/2];
-            bytTest = Common.Compress.StringToByte(Source);
+            byte[] bytTest = Common.Compress.StringToByte(Source);
             MemoryStream memStreamIn = new MemoryStream(bytTest, 0, bytTest.Length);
 
             this.GetLegalKey(Key);

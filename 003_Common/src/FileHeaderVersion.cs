@@ -1,5 +1,3 @@
-using Common;
-
 namespace Common
 {
     /// <summary>
