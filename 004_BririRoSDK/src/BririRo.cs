@@ -40,11 +40,11 @@ namespace BririRoSDK
 			{
 				if(sDBPath.EndsWith("\\") == true)
 				{
-					sDBPath += FCDBNAME;	//Drive letter, but no "\"
+					sDBPath += FCDBNAME;	//Drive letter with "\"
 				}
 				else
 				{
-					sDBPath += "\\" + FCDBNAME;	//Drive letter with "\"
+					sDBPath += "\\" + FCDBNAME;	//Drive letter, but no "\"
 				}
 			}
 			else
@@ -128,11 +128,11 @@ namespace BririRoSDK
 			{
 				if(sDBPath.EndsWith("\\") == true)
 				{
-					sDBPath += FCDBNAME;	//Drive letter, but no "\"
+					sDBPath += FCDBNAME;	//Drive letter with "\"
 				}
 				else
 				{
-					sDBPath += "\\" + FCDBNAME;	//Drive letter with "\"
+					sDBPath += "\\" + FCDBNAME;	//Drive letter, but no "\"
 				}
 			}
 			else
@@ -214,11 +214,11 @@ namespace BririRoSDK
 			{
 				if(sDBPath.EndsWith("\\") == true)
 				{
-					sDBPath += FCDBNAME;	//Drive letter, Directory, but no "\"
+					sDBPath += FCDBNAME;	//Drive letter, Directory and "\"
 				}
 				else
 				{
-					sDBPath += "\\" + FCDBNAME;	//Drive letter, Directory "\"
+					sDBPath += "\\" + FCDBNAME;	//Drive letter, Directory, but no "\"
 				}
 			}
 			else
@@ -310,11 +310,11 @@ namespace BririRoSDK
 			{
 				if(sDBPath.EndsWith("\\") == true)
 				{
-					sDBPath += FCDBNAME;	//Drive letter, but no "\"
+					sDBPath += FCDBNAME;	//Drive letter with "\"
 				}
 				else
 				{
-					sDBPath += "\\" + FCDBNAME;	//Drive letter with "\"
+					sDBPath += "\\" + FCDBNAME;	//Drive letter, but no "\"
 				}
 			}
 			else
@@ -339,11 +339,11 @@ namespace BririRoSDK
 			string sFT_HolderLastName = "";
 			// 23:59:59 added to midnight fourteen days ahead, so a ticket created on any day
 			// expires at the last second of the fourteenth day after it.
-			System.TimeSpan lastMinute = new System.TimeSpan(23,59,59);	//last minute of day
-			System.DateTime sFT_ExpiryDateTime = System.DateTime.Today.AddDays(14) + lastMinute;
+			System.TimeSpan lastSecond = new System.TimeSpan(23,59,59);	//last second of day
+			System.DateTime dtFT_ExpiryDateTime = System.DateTime.Today.AddDays(14) + lastSecond;
 			// Defaults fixed for this constructor: no password, five downloads, "File" mode, and
 			// the holder name taken from the stored user preferences below.
-			int sFT_MaxDownloads = 5;
+			int iFT_MaxDownloads = 5;
 			string sF_Mode = "File";
 
 			string sFCDBPath = "";
@@ -401,18 +401,18 @@ namespace BririRoSDK
 				//create bririro
 				System.TimeSpan tinyPause = new System.TimeSpan(0,0,1);	//one second
 				System.DateTime tp = System.DateTime.Now;
-				myFT = new tblBririRo(sFCDBPath,myinst.ApplicationInstanceID,myFile,Description,sFT_MaxDownloads, sFT_ExpiryDateTime, sFT_DownloadPassword, false, sFT_HolderFirstName, sFT_HolderLastName, false, false);
+				myFT = new tblBririRo(sFCDBPath,myinst.ApplicationInstanceID,myFile,Description,iFT_MaxDownloads, dtFT_ExpiryDateTime, sFT_DownloadPassword, false, sFT_HolderFirstName, sFT_HolderLastName, false, false);
 
 				//Take One Second Off At Finish - Placed at End in case other code follows FT Creation.
-				System.TimeSpan ten_msTS;
+				System.TimeSpan restOfSecond;
 				// Sleeps whatever remains of one second measured from just before the ticket
 				// insert, so two tickets created back to back are at least one second apart. If
-				// the insert took 0.3 s, ten_msTS is about 0.7 s; if it took more than a second,
+				// the insert took 0.3 s, restOfSecond is about 0.7 s; if it took more than a second,
 				// the span is negative and no sleep happens.
-				ten_msTS = tp.Add(tinyPause).Subtract(System.DateTime.Now);
-				if(ten_msTS.Ticks > 0)
+				restOfSecond = tp.Add(tinyPause).Subtract(System.DateTime.Now);
+				if(restOfSecond.Ticks > 0)
 				{
-					System.Threading.Thread.Sleep(ten_msTS);
+					System.Threading.Thread.Sleep(restOfSecond);
 				}
 			}
 			catch
@@ -506,11 +506,11 @@ namespace BririRoSDK
 			{
 				if(sDBPath.EndsWith("\\") == true)
 				{
-					sDBPath += FCDBNAME;	//Drive letter, but no "\"
+					sDBPath += FCDBNAME;	//Drive letter with "\"
 				}
 				else
 				{
-					sDBPath += "\\" + FCDBNAME;	//Drive letter with "\"
+					sDBPath += "\\" + FCDBNAME;	//Drive letter, but no "\"
 				}
 			}
 			else
@@ -543,8 +543,8 @@ namespace BririRoSDK
 			sFT_DownloadPassword = Password;
 
 			//Set time default early...in case error in Expiry DateTime
-			System.TimeSpan lastMinute = new System.TimeSpan(23,59,59);	//last minute of day
-			System.DateTime sFT_ExpiryDateTime = System.DateTime.Today.AddDays(14) + lastMinute;
+			System.TimeSpan lastSecond = new System.TimeSpan(23,59,59);	//last second of day
+			System.DateTime dtFT_ExpiryDateTime = System.DateTime.Today.AddDays(14) + lastSecond;
 
 			// An expiry is rejected only when Expiry plus one hour is earlier than now. At 10:00
 			// an expiry of 09:30 passes (10:30 is not earlier than 10:00), while 08:30 fails.
@@ -552,16 +552,16 @@ namespace BririRoSDK
 			{
 				throw new ArgumentException(THISAPP+": Expiry argument must be at least one hour from now.  Please enter a valid Expiry DateTime.");
 			}			
-			sFT_ExpiryDateTime = Expiry;
+			dtFT_ExpiryDateTime = Expiry;
 
-			int sFT_MaxDownloads = 5;
+			int iFT_MaxDownloads = 5;
 			// Both comparisons are always evaluated because of the non-short-circuit "|"; the
 			// accepted range is 1 to 10000 inclusive.
 			if((1 > MaxTransfers) | (MaxTransfers > 10000))
 			{
 				throw new ArgumentException(THISAPP+": MaxTransfers argument is out of range.  Please set MaxTransfers between 1 and 10000, inclusive.");
 			}
-			sFT_MaxDownloads = MaxTransfers;
+			iFT_MaxDownloads = MaxTransfers;
 
 			string sF_Mode = "File";
 			if(LiveAttachment==true)
@@ -631,17 +631,17 @@ namespace BririRoSDK
 				//create bririro
 				System.TimeSpan tinyPause = new System.TimeSpan(0,0,1);	//one second
 				System.DateTime tp = System.DateTime.Now;
-				myFT = new tblBririRo(sFCDBPath,myinst.ApplicationInstanceID,myFile,Description,sFT_MaxDownloads, sFT_ExpiryDateTime, sFT_DownloadPassword, PasswordMasked, sFT_HolderFirstName, sFT_HolderLastName, ReceiverSigns, ReceiverPays);
+				myFT = new tblBririRo(sFCDBPath,myinst.ApplicationInstanceID,myFile,Description,iFT_MaxDownloads, dtFT_ExpiryDateTime, sFT_DownloadPassword, PasswordMasked, sFT_HolderFirstName, sFT_HolderLastName, ReceiverSigns, ReceiverPays);
 				
 				//Take One Second Off At Finish - Placed at End in case other code follows FT Creation.
-				System.TimeSpan ten_msTS;
+				System.TimeSpan restOfSecond;
 				// Same one-second spacing as the three-argument constructor: sleep the rest of the
 				// second counted from just before the ticket insert, and skip the sleep when the
 				// insert already took longer.
-				ten_msTS = tp.Add(tinyPause).Subtract(System.DateTime.Now);
-				if(ten_msTS.Ticks > 0)
+				restOfSecond = tp.Add(tinyPause).Subtract(System.DateTime.Now);
+				if(restOfSecond.Ticks > 0)
 				{
-					System.Threading.Thread.Sleep(ten_msTS);
+					System.Threading.Thread.Sleep(restOfSecond);
 				}
 
 			}
@@ -722,11 +722,11 @@ namespace BririRoSDK
 			{
 				if(sDBPath.EndsWith("\\") == true)
 				{
-					sDBPath += FCDBNAME;	//Drive letter, but no "\"
+					sDBPath += FCDBNAME;	//Drive letter with "\"
 				}
 				else
 				{
-					sDBPath += "\\" + FCDBNAME;	//Drive letter with "\"
+					sDBPath += "\\" + FCDBNAME;	//Drive letter, but no "\"
 				}
 			}
 			else
