@@ -16,8 +16,7 @@ namespace FTWizard
 	/// </summary>
 	public Process InstanceExist()
 	{
-	  Process[] Procs;
-	  Procs = Process.GetProcessesByName(m_stProcName);
+	  Process[] Procs = Process.GetProcessesByName(m_stProcName);
 	  // A single match is assumed to be this process itself, so no other copy is running.
 	  if (Procs.Length == 1)//there is only one process attached to that instance
 		return null;
