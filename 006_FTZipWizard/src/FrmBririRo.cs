@@ -172,7 +172,7 @@ namespace FTZipWizard
 
         /// <summary>
         /// Control properties load from the form's resources; setup continues in
-        /// InitializeComponentPart2 through Part5.
+        /// InitializeDescriptionAndDownloadsSteps through InitializeReceiverStepAndForm.
         /// </summary>
         private void InitializeComponent() 
         {
@@ -379,7 +379,7 @@ namespace FTZipWizard
             this.RemoveFileButtom.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("RemoveFileButtom.TextAlign")));
             this.toolTip1.SetToolTip(this.RemoveFileButtom, resources.GetString("RemoveFileButtom.ToolTip"));
             this.RemoveFileButtom.Visible = ((bool)(resources.GetObject("RemoveFileButtom.Visible")));
-            this.RemoveFileButtom.Click += new System.EventHandler(this.button14_Click);
+            this.RemoveFileButtom.Click += new System.EventHandler(this.RemoveFileButtom_Click);
             // 
             // lvOpen
             // 
@@ -849,10 +849,10 @@ namespace FTZipWizard
             this.txtPassword.AccessibleDescription = resources.GetString("txtPassword.AccessibleDescription");
             this.txtPassword.AccessibleName = resources.GetString("txtPassword.AccessibleName");
             this.txtPassword.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("txtPassword.Anchor")));
-            this.InitializeComponentPart2();
-            this.InitializeComponentPart3();
-            this.InitializeComponentPart4();
-            this.InitializeComponentPart5();
+            this.InitializeDescriptionAndDownloadsSteps();
+            this.InitializeNamesOptionsAndLinkSteps();
+            this.InitializeWorkingExpiryAndErrorSteps();
+            this.InitializeReceiverStepAndForm();
         }
     }
 }

@@ -10,7 +10,7 @@ namespace FTZipWizard {
 		/// Required method for Designer support - do not modify
 		/// the contents of this method with the code editor.
 		/// </summary>
-		private void InitializeComponentPart5() {
+		private void InitializeReceiverStepAndForm() {
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FrmBririRo));
 			this.rbReceiverPay.Location = ((System.Drawing.Point)(resources.GetObject("rbReceiverPay.Location")));
 			this.rbReceiverPay.Name = "rbReceiverPay";

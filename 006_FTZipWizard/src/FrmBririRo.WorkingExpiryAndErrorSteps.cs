@@ -15,7 +15,7 @@ namespace FTZipWizard
 		/// Layout values are read from the form's resources, so each localized resource set can
 		/// reposition them.
 		/// </summary>
-		private void InitializeComponentPart4() {
+		private void InitializeWorkingExpiryAndErrorSteps() {
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FrmBririRo));
 			this.pbDnDTicket.SizeMode = ((System.Windows.Forms.PictureBoxSizeMode)(resources.GetObject("pbDnDTicket.SizeMode")));
 			this.pbDnDTicket.TabIndex = ((int)(resources.GetObject("pbDnDTicket.TabIndex")));

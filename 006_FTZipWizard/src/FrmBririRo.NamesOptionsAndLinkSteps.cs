@@ -14,7 +14,7 @@ namespace FTZipWizard
 		/// Every "control.Property" key must exist in the form's resources, or its value cast
 		/// throws.
 		/// </summary>
-		private void InitializeComponentPart3()
+		private void InitializeNamesOptionsAndLinkSteps()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FrmBririRo));
 			this.lbl9c.ImageAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("lbl9c.ImageAlign")));
@@ -53,7 +53,7 @@ namespace FTZipWizard
 			this.toolTip1.SetToolTip(this.txtLastName, resources.GetString("txtLastName.ToolTip"));
 			this.txtLastName.Visible = ((bool)(resources.GetObject("txtLastName.Visible")));
 			this.txtLastName.WordWrap = ((bool)(resources.GetObject("txtLastName.WordWrap")));
-			this.txtLastName.Validating += new System.ComponentModel.CancelEventHandler(this.tbLastName_Validating);
+			this.txtLastName.Validating += new System.ComponentModel.CancelEventHandler(this.txtLastName_Validating);
 			this.txtFirstName.AccessibleDescription = resources.GetString("txtFirstName.AccessibleDescription");
 			this.txtFirstName.AccessibleName = resources.GetString("txtFirstName.AccessibleName");
 			this.txtFirstName.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("txtFirstName.Anchor")));
@@ -78,7 +78,7 @@ namespace FTZipWizard
 			this.toolTip1.SetToolTip(this.txtFirstName, resources.GetString("txtFirstName.ToolTip"));
 			this.txtFirstName.Visible = ((bool)(resources.GetObject("txtFirstName.Visible")));
 			this.txtFirstName.WordWrap = ((bool)(resources.GetObject("txtFirstName.WordWrap")));
-			this.txtFirstName.Validating += new System.ComponentModel.CancelEventHandler(this.tbFirstName_Validating);
+			this.txtFirstName.Validating += new System.ComponentModel.CancelEventHandler(this.txtFirstName_Validating);
 			this.lbl9b.AccessibleDescription = resources.GetString("lbl9b.AccessibleDescription");
 			this.lbl9b.AccessibleName = resources.GetString("lbl9b.AccessibleName");
 			this.lbl9b.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("lbl9b.Anchor")));

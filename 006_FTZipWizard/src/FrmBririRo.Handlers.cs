@@ -223,8 +223,7 @@ namespace FTZipWizard
 			m_pref.W_LastPath = dirInfo.FullName;
 		}
 
-		/// <summary>The Remove button.</summary>
-		private void button14_Click(object sender, System.EventArgs e)
+		private void RemoveFileButtom_Click(object sender, System.EventArgs e)
 		{
 			if (lvOpen.SelectedItems.Count == 1)
 				lvOpen.Items.Remove(lvOpen.SelectedItems[0]);
@@ -301,13 +300,13 @@ namespace FTZipWizard
 			ShowExpiry();
 		}
 
-		private void tbFirstName_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+		private void txtFirstName_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if (txtFirstName.Text.Length > MAX_NAME)
 				e.Cancel = !Refuse("The first name has " + MAX_NAME + " characters at most.");
 		}
 
-		private void tbLastName_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+		private void txtLastName_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if (txtLastName.Text.Length > MAX_NAME)
 				e.Cancel = !Refuse("The last name has " + MAX_NAME + " characters at most.");
