@@ -37,8 +37,8 @@ namespace MakeFT
 		[STAThread]
 		private static int Main(string[] args)
 		{
-			const int ERROR = 1;
-			const int BAD_ARGS = 3;
+			const int ERROR = (int) MakeFTError.ERROR;
+			const int BAD_ARGS = (int) MakeFTError.BAD_ARGS;
 
 			//Initialize variables
 			String FCPath = "";
@@ -278,11 +278,8 @@ namespace MakeFT
 
 				try
 				{
-					bool Pay;
-					bool Sig;
-
-					Pay = false;
-					Sig = false;
+					bool Pay = false;
+					bool Sig = false;
 
 					// The auth choice maps to two flags; at most one is ever true.
 					if (authType.Equals("sign")) Sig = true;
@@ -394,7 +391,7 @@ namespace MakeFT
 					}
 				}
 
-			return 0;
+			return (int) MakeFTError.SUCCESS;
 			
 		} //Main
 	} //End Class MakeFT

@@ -1,7 +1,7 @@
 namespace MakeFT
 {
     /// <summary>
-    /// Exit codes; Main returns the same 0, 1 and 3 values as literals.
+    /// Exit codes of Main.
     /// </summary>
     public enum MakeFTError : int
 	{
