@@ -35,7 +35,7 @@ namespace StartAutoTransfer
 	    if (args.Length < 2)
 	    {
 		Console.WriteLine ("{0}", USAGE);
-		return 3;
+		return (int) TransferError.BAD_ARGS;
 	    }
 
 	    Console.WriteLine ("{0} {1}  * * * Product: LandaVan AutoTransfer         * * *", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"));
@@ -46,7 +46,7 @@ namespace StartAutoTransfer
 	    try 
 	    {
 		// Destination path must be last param
-		dp = (string)args[args.Length-1];
+		dp = args[args.Length-1];
 
 		// Remove any embedded quotes
 		dp = dp.Replace("\"", "");
@@ -59,11 +59,11 @@ namespace StartAutoTransfer
 	    	if (!di.Exists)
 	    	{
 		    Console.WriteLine ("{0} {1}  {2} destination directory does not exist", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"), di.FullName);
-		    return 31;
+		    return (int) TransferError.FILE_MISSING_DIR;
 	    	}
 	    } catch {
 		Console.WriteLine ("{0} {1}  Destination path is invalid.", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"));
-		return 31;
+		return (int) TransferError.FILE_MISSING_DIR;
 	    }
 
 	    // get params
@@ -105,7 +105,7 @@ namespace StartAutoTransfer
 	    if (url.IndexOf (FTAPP) < 0 || url.IndexOf ("ft=") < 0)
 	    {
 		Console.WriteLine ("{0}", USAGE);
-		return 3;
+		return (int) TransferError.BAD_ARGS;
 	    }
 	    url = url.Substring (0, url.IndexOf (FTAPP)) + PROXYAPP;
 
@@ -122,7 +122,7 @@ namespace StartAutoTransfer
 	    	Console.WriteLine("{0} {1}  Contacting BririRo issuer.  Please wait...", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"));
 
 		// Don't pass password when we first request FileHeader.
-	    	fh = ((DownloadPage.AdvancedT)new AdvancedDownloaderProxy()).ReceiveFileHeader (sid,-1 /* don't know len yet */,
+	    	fh = new AdvancedDownloaderProxy().ReceiveFileHeader (sid,-1 /* don't know len yet */,
 								   null, 
 			                                           true, sig);
 		// Make sure caller doesn't want a rename
@@ -135,7 +135,7 @@ namespace StartAutoTransfer
 			if (fi.Exists)
 			{
 			    Console.WriteLine ("{0} {1}  Destination file already exists, use the overwrite option -o", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"));
-			    return 30;
+			    return (int) TransferError.FILE_EXISTS;
 			}
 		    }
 		} else {
@@ -147,7 +147,7 @@ namespace StartAutoTransfer
 			if (fi.Exists)
 			{
 			    Console.WriteLine ("{0} {1}  Destination file already exists, use the overwrite option -o", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"));
-			    return 30;
+			    return (int) TransferError.FILE_EXISTS;
 			}
 		    }
 		}
@@ -155,7 +155,7 @@ namespace StartAutoTransfer
 		fh = null;
 	    } catch (Exception e) {
 		Console.WriteLine ("{0} {1}  Error: {2}", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"), e.ToString());
-		return 1;
+		return (int) TransferError.ERROR;
 	    }
 	    
 	    // Setup the transfer envirnonment
@@ -165,31 +165,31 @@ namespace StartAutoTransfer
 		Console.WriteLine("{0} {1}  Sorry, the person who sent you this BririRo has disconnected their computer or turned it off.  Please try again later.", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss")); 
 		return (int) TransferError.ISSUER_OFFLINE;
 	    } else {
-		if (fh.ErrorCode != 100)
+		if (fh.ErrorCode != (int) ErrorCodes.SUCCESS)
 		{
 		    switch ((ErrorCodes)fh.ErrorCode)
 		    {
 		    case ErrorCodes.RESERVED: // for some reason, expired ft is coming back a 102
 			Console.WriteLine ("{0} {1}  {2}", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"), fh.ErrorMessage);
-			return 24;
+			return (int) TransferError.FT_CANCELLED;
 		    case ErrorCodes.Expired:   // BririRo has expired
 			Console.WriteLine ("{0} {1}  Sorry, this BririRo expired {2}", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"), fh.ErrorMessage);
-			return 21;
+			return (int) TransferError.FT_EXPIRED;
 		    case ErrorCodes.AccessLimit:  // BririRo download count exceeded
 			Console.WriteLine ("{0} {1}  {2}", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"), fh.ErrorMessage);
-			return 13;
+			return (int) TransferError.ISSUER_BUSY;
 		    case ErrorCodes.BlackListFT:  // BririRo is black listed
 			Console.WriteLine ("{0} {1}  {2}", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"), fh.ErrorMessage);
-			return 25;
+			return (int) TransferError.FT_LIMIT;
 		    case ErrorCodes.NotExist:    // BririRo is removed
 			Console.WriteLine ("{0} {1}  {2}", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"), fh.ErrorMessage);
-			return 23;
+			return (int) TransferError.FT_MISSING;
 		    case ErrorCodes.NeedsPassword:
 			Console.WriteLine ("{0} {1}  Sorry, this BririRo is password locked.", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"));
-			return 22;
+			return (int) TransferError.FT_PW_LOCKED;
 		    default:
 			Console.WriteLine ("{0} {1}  {2}", DateTime.Now.ToShortDateString(), DateTime.Now.ToString("hh:mm:ss"), fh.ErrorMessage);
-			return 1;
+			return (int) TransferError.ERROR;
 		    }
 		}
 
