@@ -45,7 +45,6 @@ namespace FendaLix.AccessDB
 				ArgumentException exIA = new ArgumentException("AccessDB: strconn arg is null");
 				throw exIA;
 			}
-			string sConn = strconn;
 			if (instanceID==0)
 			{
 				ArgumentException exIA = new ArgumentException("AccessDB: instanceID arg is invalid");
@@ -57,7 +56,7 @@ namespace FendaLix.AccessDB
 				throw exIA;
 			}
 
-			conn = new OleDbConnection(sConn);
+			conn = new OleDbConnection(strconn);
 			instID	= instanceID;
 			string sqlBririRoRecord = "SELECT Description, File_ID, DownloadsStarted, DownloadsCompleted, MaxDownloads, DownloadPassword, PasswordMask, InvalidPwdCount, InvalidPwdDateTime, ExpiryDateTime, FirstName, LastName, FTHolderSign, FTHolderPay, DownloadArg, DownloadLink, BririRoState_ID, CreateDateTime, CreateInstance_ID, UpdateDateTime, UpdateInstance_ID " +
 										"FROM tblBririRo " + 
@@ -148,7 +147,6 @@ namespace FendaLix.AccessDB
 				ArgumentException exIA = new ArgumentException("AccessDB: strconn arg is null");
 				throw exIA;
 			}
-			string sConn = strconn;
 			if (instanceID==0)
 			{
 				ArgumentException exIA = new ArgumentException("AccessDB: instanceID arg is invalid");
@@ -160,7 +158,7 @@ namespace FendaLix.AccessDB
 				throw exIA;
 			}
 
-			conn = new OleDbConnection(sConn);
+			conn = new OleDbConnection(strconn);
 			instID	= instanceID;
 			string sqlBririRoRecord = "SELECT BririRo_ID, Description, File_ID, DownloadsStarted, DownloadsCompleted, MaxDownloads, DownloadPassword, PasswordMask, InvalidPwdCount, InvalidPwdDateTime, ExpiryDateTime, FirstName, LastName, FTHolderSign, FTHolderPay, DownloadArg, DownloadLink, BririRoState_ID, CreateDateTime, CreateInstance_ID, UpdateDateTime, UpdateInstance_ID " +
                                         "FROM tblBririRo " + 
@@ -261,7 +259,6 @@ namespace FendaLix.AccessDB
 				ArgumentException exIA = new ArgumentException("AccessDB: strconn arg is null");
 				throw exIA;
 			}
-			string sConn = strconn;
 			if (instanceID==0)
 			{
 				ArgumentException exIA = new ArgumentException("AccessDB: instanceID arg is invalid");
@@ -293,7 +290,7 @@ namespace FendaLix.AccessDB
 				throw exIA;
 			}
 
-			conn = new OleDbConnection(sConn);
+			conn = new OleDbConnection(strconn);
 			instID	= instanceID;
 
 			rndNewFT_ID = new Random();
@@ -470,7 +467,6 @@ namespace FendaLix.AccessDB
 				ArgumentException exIA = new ArgumentException("AccessDB: strconn arg is null");
 				throw exIA;
 			}
-			string sConn = strconn;
 			if (instanceID==0)
 			{
 				ArgumentException exIA = new ArgumentException("AccessDB: instanceID arg is invalid");
@@ -482,7 +478,7 @@ namespace FendaLix.AccessDB
 				throw exIA;
 			}
 
-			OleDbConnection conn = new OleDbConnection(sConn);
+			OleDbConnection conn = new OleDbConnection(strconn);
 			string strcnt = "SELECT Download_ID FROM tblDownload " + 
 							" WHERE BririRo_ID=?";
 			OleDbCommand cnt = new OleDbCommand(strcnt,conn);
@@ -614,9 +610,8 @@ namespace FendaLix.AccessDB
 				ArgumentException exIA = new ArgumentException("AccessDB: DownloadLink arg is invalid");
 				throw exIA;
 			}
-			string sConn = strconn;
 
-			OleDbConnection conn = new OleDbConnection(sConn);
+			OleDbConnection conn = new OleDbConnection(strconn);
 			string strcnt = "SELECT BririRo_ID, File_ID FROM tblBririRo WHERE DownloadLink=?";
 			OleDbCommand cntFT = new OleDbCommand(strcnt,conn);
 			cntFT.Parameters.Add(new OleDbParameter("DownloadLink", OleDbType.Char,255));
@@ -739,8 +734,7 @@ namespace FendaLix.AccessDB
 				throw exIA;
 			}
 
-			string sConn = strconn;
-			OleDbConnection conn = new OleDbConnection(sConn);
+			OleDbConnection conn = new OleDbConnection(strconn);
 			int iCounter = 0;
 
             string strUpdExpired = "UPDATE tblBririRo SET BririRoState_ID='EXPIRED' " +
@@ -792,9 +786,8 @@ namespace FendaLix.AccessDB
 				ArgumentException exIA = new ArgumentException("AccessDB: strconn arg is null");
 				throw exIA;
 			}
-			string sConn = strconn;
 			
-			OleDbConnection conn = new OleDbConnection(sConn);
+			OleDbConnection conn = new OleDbConnection(strconn);
 			string sql = "SELECT tblBririRo.BririRo_ID AS [ID], " +  
 				"tblBririRo.Description, " +
 				"IIf(tblFile.FileType='File',[tblFile.NameExt],[tblFile.OriginalName]) AS [File Name], " + 
@@ -825,7 +818,6 @@ namespace FendaLix.AccessDB
 				ArgumentException exIA = new ArgumentException("AccessDB: strconn arg is null");
 				throw exIA;
 			}
-			string sConn = strconn;
 			if (instanceID==0)
 			{
 				ArgumentException exIA = new ArgumentException("AccessDB: instanceID arg is invalid");
@@ -842,7 +834,7 @@ namespace FendaLix.AccessDB
 			FileInfo f = new FileInfo(strArchiveFile);
 			StreamWriter r = f.CreateText();
 			
-			OleDbConnection conn = new OleDbConnection(sConn);
+			OleDbConnection conn = new OleDbConnection(strconn);
 			string strArchive = "SELECT tblBririRo.BririRo_ID AS [ID], " +  
 				"tblBririRo.Description, " +
 				"IIf(tblFile.FileType='File',[tblFile.NameExt],[tblFile.OriginalName]) AS [File Name], " + 
@@ -930,7 +922,6 @@ namespace FendaLix.AccessDB
 				ArgumentException exIA = new ArgumentException("AccessDB: strconn arg is null");
 				throw exIA;
 			}
-			string sConn = strconn;
 			if (instanceID==0)
 			{
 				ArgumentException exIA = new ArgumentException("AccessDB: instanceID arg is invalid");
@@ -949,7 +940,7 @@ namespace FendaLix.AccessDB
 				throw exIA;
 			}
 
-			OleDbConnection conn = new OleDbConnection(sConn);
+			OleDbConnection conn = new OleDbConnection(strconn);
 			string sqlupdt = "UPDATE tblBririRo SET tblBririRo."+ strCountField + "=tblBririRo."+ strCountField + 
 				"+1, tblBririRo.UpdateDateTime=Now(), tblBririRo.UpdateInstance_ID=" + instanceID.ToString() +
 				" WHERE tblBririRo.BririRo_ID=" + iBririRoID.ToString();
