@@ -172,7 +172,7 @@ namespace FTZipWizard
 
         /// <summary>
         /// Control properties load from the form's resources; setup continues in
-        /// InitializeDescriptionAndDownloadsSteps through InitializeReceiverStepAndForm.
+        /// InitializeDescriptionDownloadsStepsAndButtons through InitializeReceiverStepAndForm.
         /// </summary>
         private void InitializeComponent() 
         {
@@ -849,7 +849,7 @@ namespace FTZipWizard
             this.txtPassword.AccessibleDescription = resources.GetString("txtPassword.AccessibleDescription");
             this.txtPassword.AccessibleName = resources.GetString("txtPassword.AccessibleName");
             this.txtPassword.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("txtPassword.Anchor")));
-            this.InitializeDescriptionAndDownloadsSteps();
+            this.InitializeDescriptionDownloadsStepsAndButtons();
             this.InitializeNamesOptionsAndLinkSteps();
             this.InitializeWorkingExpiryAndErrorSteps();
             this.InitializeReceiverStepAndForm();

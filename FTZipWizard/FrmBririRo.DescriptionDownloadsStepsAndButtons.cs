@@ -13,7 +13,7 @@ namespace FTZipWizard
         /// Control settings come from the form's resources, and a missing entry makes its cast
         /// throw.
         /// </summary>
-        private void InitializeDescriptionAndDownloadsSteps()
+        private void InitializeDescriptionDownloadsStepsAndButtons()
 		{
 		    System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FrmBririRo));
 			this.txtPassword.AutoSize = ((bool)(resources.GetObject("txtPassword.AutoSize")));
